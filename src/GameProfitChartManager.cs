@@ -1,0 +1,132 @@
+using UnityEngine;
+
+public class GameProfitChartManager : MonoBehaviour
+{
+    public WMG_Axis_Graph grph;
+    public WMG_Series[] ser;
+    public _main globs;
+    public Project t;
+    int updatenum = 0;
+    /// <summary>
+    /// Rebuilds a chart of the last 20 periods of t: per-period revenue, expenses and running
+    /// profit.
+    /// </summary>
+    void OnEnable()
+    {
+        globs = _main.vars();
+        grph.Init();
+        // At least 2 points are drawn so the axis has a span even for a new project.
+        int NUMPOINTS = 2;
+        if (t.income.Count > NUMPOINTS)
+        {
+            NUMPOINTS = Mathf.Min(20, t.income.Count);
+        }
+        int start = 0;
+        grph.xAxis.AxisNumTicks = NUMPOINTS;
+        if (t.income.Count > 20)
+        {
+            start = t.income.Count - 20;
+        }
+        float xsf=0;
+        float xsg = 0;
+        float xsh = 0;
+        WMG_List<Vector2> a = new WMG_List<Vector2>();
+        WMG_List<Vector2> a1 = new WMG_List<Vector2>();
+        WMG_List<Vector2> a2 = new WMG_List<Vector2>();
+        float xzz = 0;
+        if (start > 0)
+        {
+            // Profit from periods before the window is summed first so the profit line stays
+            // cumulative, not restarting at the left edge.
+            for (int i = 0; i < start; i++)
+            {
+                xzz += t.income[i] - t.expense[i];
+            }
+        }
+        for (int i = 0; i < NUMPOINTS; i++)
+        {
+            xsf = 0;
+            xsg = 0;
+            xsh = 0;
+            // Slots past the recorded data are plotted as 0.
+            if (t.income.Count > i + start)
+            {
+                xsf = t.income[i + start];
+                xsg = t.expense[i + start];
+                xsh = xzz + (xsf - xsg);
+                xzz += (xsf - xsg);
+            }
+
+            a.Add(new Vector2(i + 1, xsf));
+            a1.Add(new Vector2(i + 1, xsg));
+            a2.Add(new Vector2(i + 1, xsh));
+        }
+
+    
+
+        ser[0].pointValues.SetList(a1);
+        ser[1].pointValues.SetList(a);
+        ser[2].pointValues.SetList(a2);
+
+
+        WMG_List<string> newAxisLabelsX = new WMG_List<string>();
+        for (int i = 0; i < NUMPOINTS; i++)
+        {
+            newAxisLabelsX.Add("" + (start + i + 1));
+        }
+        ser[0].seriesName = I2.Loc.LocalizationManager.GetTermTranslation("Expenses");
+        ser[1].seriesName = I2.Loc.LocalizationManager.GetTermTranslation("Revenue");
+        ser[2].seriesName = I2.Loc.LocalizationManager.GetTermTranslation("Profit");
+        grph.xAxis.axisLabels = newAxisLabelsX;
+
+
+        // Auto-scale once to compute the y range, then read the labels, prefix currency, and
+        // freeze the axis so the edited labels stick.
+        grph.yAxis.MinAutoGrow = true;
+        grph.yAxis.MinAutoShrink = true;
+        grph.yAxis.MaxAutoGrow = true;
+        grph.yAxis.MaxAutoShrink = true;
+        grph.yAxis.SetLabelsUsingMaxMin = true;
+        grph.Refresh();
+
+
+        WMG_List<string> fg15 = new WMG_List<string>();
+        fg15 = grph.yAxis.axisLabels;
+        for (int i = 0; i < fg15.Count; i++)
+        {
+            float xsa = 0;
+            float.TryParse(fg15[i], out xsa);
+            if (xsa < 0)
+            {
+                // The parsed value keeps its own minus sign, so negatives read with two signs, for
+                // example -$-5K.
+                fg15[i] = "-$" + xsa.ToString("N0") + "K";
+            }
+            else
+            {
+                fg15[i] = "$" + fg15[i] + "K";
+            }
+        }
+
+        grph.yAxis.MinAutoGrow = false;
+        grph.yAxis.MinAutoShrink = false;
+        grph.yAxis.MaxAutoGrow = false;
+        grph.yAxis.MaxAutoShrink = false;
+        grph.yAxis.axisLabels = fg15;
+        grph.yAxis.SetLabelsUsingMaxMin = false;
+
+        grph.Refresh();
+
+    }
+
+    private void Update()
+    {
+        updatenum++;
+        // Redraws roughly every 500 frames so a chart left open follows new sales.
+        if (updatenum > 500)
+        {
+            OnEnable();
+            updatenum = 0;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using UnityEngine.SocialPlatforms;
+
+public class _OnlineHandler : MonoBehaviour {
+    public static string[] iosachs = { "com.selvevik.gst3_1","com.selvevik.gst3_2","com.selvevik.gst3_3","com.selvevik.gst3_4","com.selvevik.gst3_5" };
+    public static string[] android1achs = { "YOUR_ACHIEVEMENT_ID_1", "YOUR_ACHIEVEMENT_ID_2", "YOUR_ACHIEVEMENT_ID_3", "YOUR_ACHIEVEMENT_ID_4", "YOUR_ACHIEVEMENT_ID_5" };
+    public static string[] mainachs;
+    /// <summary>
+    /// Once set, enableOnline and logAchievement return immediately.
+    /// </summary>
+    public static bool disab = false;
+    public static bool IsInitialized = false;
+
+    public static void enableOnline()
+    {
+        if (disab == true)
+            return;
+    }
+    public static void logAchievement(int num)
+    {
+            if (disab == true)
+            return;
+
+        // Values other than 0 to 4 match no case and do nothing.
+        switch (num)
+        {
+            case 0:
+                
+                break;
+            case 1:
+                
+                break;
+            case 2:
+                
+                break;
+            case 3:
+                
+                break;
+            case 4:
+                
+                break;
+        }
+    }
+    public static void showAchievements()
+    {
+    }
+}
