@@ -25,6 +25,7 @@ using UnityEngine.UI;
 		}
 		public void savegame()
 		{
+			_SaveManager.SaveGame(this);
 		}
 		public void mainmenu()
 		{

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A trainer entry on the training panel; TrainPanelHandler only holds references to it.
+/// </summary>
+public class basictextandselectbox : MonoBehaviour {
+}
