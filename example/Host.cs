@@ -69,6 +69,11 @@ public static class Host
 			Frame ();
 			return true;
 		}
+		if (verb == "status" && _main.vars () != null)
+		{
+			Out.WriteLine ("Day " + _main.vars ().day + " | Money " + _main.vars ().money.ToString ("0.##", CultureInfo.InvariantCulture) + "K");
+			return true;
+		}
 		if (verb == "gui" && words.Length >= 2)
 		{
 			GUI.Press (line.Trim ().Substring (4));
