@@ -63,6 +63,7 @@ public static partial class GameScene
 		boxes.AddComponent<ScrollRect> ();
 		sbm = Go<SaleBoxManager> ("SaleBoxList", boxes);
 
+		Clock ();
 		Staff ();
 		Projects ();
 		Market ();
@@ -70,6 +71,7 @@ public static partial class GameScene
 		Helpers ();
 	}
 
+	static partial void Clock ();
 	static partial void Staff ();
 	static partial void Projects ();
 	static partial void Market ();
