@@ -145,6 +145,8 @@ public class SettingsManager : MonoBehaviour {
 			sev = PlayerPrefs.GetFloat("_SEV");
 			saa = PlayerPrefs.GetInt("_SAA");
 			saf = PlayerPrefs.GetInt("_SAF");
+			sfs = PlayerPrefs.GetInt("_SFS",1) == 1;
+			svs = PlayerPrefs.GetInt("_SVS",1) == 1;
 			int temp1 = PlayerPrefs.GetInt("_WIDTH");
 			int temp2 = PlayerPrefs.GetInt("_HEIGHT");
 			if(temp2<=240) {temp2 = 240;}

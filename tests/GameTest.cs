@@ -17,6 +17,7 @@ public abstract class GameTest : IDisposable
 		SavedGamesManager.filenames.Clear ();
 		SavedGamesManager.filemetainfo.Clear ();
 		SavedGamesManager.autosave.Clear ();
+		SavedGamesManager.saveslotnumber = 0;
 		UnityEngine.Random.InitState (1);
 		Host.Out = output;
 		Host.Start ();

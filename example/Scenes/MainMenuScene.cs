@@ -28,17 +28,34 @@ public static class MainMenuScene
 		Button achievements = Button ("Achievements", main);
 		achievements.onClick.AddPersistentListener (achievements.gameObject.AddComponent<ViewAchManager> (), "ViewAch");
 		Button ("RebuildSaves", main, mmh, "tryRegenerateMasterFile");
-		foreach (string language in new[] { "English", "French" })
-		{
-			Button b = Button ("Language" + language, main);
-			SetLanguage set = b.gameObject.AddComponent<SetLanguage> ();
-			set._Language = language;
-			b.onClick.AddPersistentListener (set, "ApplyLanguage");
-		}
+		Languages (main);
+		Go<sound> ("ButtonSound", canvas);
 
 		BuildNewGame (mmh, newGame);
 		BuildLoadGame (mmh, load, loadButton);
 		mmh.settings = BuildSettings (mmh, settings);
+		keepAlive music = Go<keepAlive> ("Music");
+		music.src = music.gameObject.AddComponent<AudioSource> ();
+		music.clips = new[] { new AudioClip { name = "Track1", length = 150 }, new AudioClip { name = "Track2", length = 150 }, new AudioClip { name = "Track3", length = 150 } };
+	}
+
+	/// <summary>The language buttons of each kind the game holds; ToggleLanguage runs by itself.</summary>
+	static void Languages (GameObject main)
+	{
+		GameObject langs = Go ("Languages", main);
+		langs.AddComponent<ToggleLanguage> ();
+		tk2dChangeLanguage tk = langs.AddComponent<tk2dChangeLanguage> ();
+		foreach (string language in new[] { "English", "French", "Spanish" })
+		{
+			Button b = Button ("Language" + language, langs);
+			SetLanguage set = b.gameObject.AddComponent<SetLanguage> ();
+			set._Language = language;
+			b.onClick.AddPersistentListener (set, "ApplyLanguage");
+			Button ("tk2d" + language, langs, tk, "SetLanguage_" + language);
+			Button df = Button ("df" + language, langs);
+			df.gameObject.AddComponent<dfSetLanguage> ().Language = language;
+			df.onClick.AddPersistentListener (df.gameObject.AddComponent<SimpleButton> (), "OnMouseUp");
+		}
 	}
 
 	static void BuildNewGame (mainMenuHandler mmh, GameObject panel)
@@ -79,7 +96,7 @@ public static class MainMenuScene
 		lgm.template = row;
 
 		lgm.deletepanel = Go ("DeletePanel", panel.transform.root.gameObject, false);
-		Label ("DeleteQuestion", lgm.deletepanel, LocalizationManager.GetTermTranslation ("deletefile"));
+		Label ("DeleteQuestion", lgm.deletepanel, ScriptLocalization.Get ("deletefile"));
 		Button ("ConfirmDelete", lgm.deletepanel, lgm.deletepanel.AddComponent<areyousuredeletefile> (), "yes");
 		Button ("CancelDelete", lgm.deletepanel, mmh.GetComponent<MainMenuPanelManager> (), "cancelDelete", lgm.deletepanel);
 		lgm.loadbarpanel = Go ("LoadBarPanel", panel.transform.root.gameObject, false);
