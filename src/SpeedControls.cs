@@ -12,6 +12,12 @@ public class SpeedControls : MonoBehaviour {
 	static int open;
 	float t;
 
+	// Each game scene starts running at speed 1 with no window holding it paused.
+	void Awake(){
+		open = 0;
+		ChangeSpeeda(1);
+	}
+
 	public static void ChangeSpeeda(int n){
 		speed = n;
 		Time.timeScale = n;
@@ -43,6 +49,9 @@ public class SpeedControls : MonoBehaviour {
 			newyear(g);
 		if (g.day % 28 == 0)
 			chargePR(g);
+		// Stock consoles sell by year on the market, as releasedSales reads custom ones.
+		foreach (Project h in g.completedHardware)
+			if (!h.iscustom) h.adjustedsaledatatoday = h.salesdata[Mathf.Clamp((g.day - h.startDate)/336, 0, 49)];
 		SaleBoxManager.me.releasedSales();
 		ProjectManager.me.checkdate();
 		loanManager.loancheck();

@@ -47,7 +47,9 @@ public static partial class GameScene
 		Button ("PurchaseLink", wm.trialWindow, trial, "PurchaseLink");
 		Button ("ReturnHome", wm.trialWindow, trial, "ReturnHome");
 		wm.awardspanel = Window ("AwardsPanel");
+		Label ("AwardsTitle", wm.awardspanel, "Awards");
 		wm.bankrup = Window ("BankruptPanel");
+		Label ("BankruptTitle", wm.bankrup, "Bankrupt");
 		Go<GameOverResetter> ("Reset", wm.bankrup);
 		CloseButton (wm.bankrup);
 		PauseMenu ();
@@ -104,6 +106,7 @@ public static partial class GameScene
 	{
 		GameObject panel = Window ("PauseMenuPanel");
 		panel.AddComponent<PauseWhenOpen> ();
+		Label ("PauseTitle", panel, "Paused");
 		GameObject body = Go ("PauseMenuBody", panel);
 		pausemenuhandler pmh = Go<pausemenuhandler> ("PauseMenu", body);
 		pmh.can = canvas.GetComponent<Canvas> ();
