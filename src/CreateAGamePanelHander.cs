@@ -16,10 +16,8 @@ public class CreateAGamePanelHander : MonoBehaviour
 	public InputField NameInput;
 	public Slider TechSlider; // game tech level 1..10
 	public Slider LengthSlider; // months of development
-	public Slider[] FocusSliders; // share of logic, graphics and sound points (barvalues)
 	public Toggle MMOToggle;
 	public GameObject[] teambuttons;
-	public GameObject[] ratingbuttons; // M, T, E
 	public TMPro.TextMeshProUGUI costObj;
 	public TMPro.TextMeshProUGUI headerTextObj;
 	public TMPro.TextMeshProUGUI[] infoTexts; // 0 engine, 1 platforms, 2 prequel, 3 tech level, 4 length
@@ -85,10 +83,6 @@ public class CreateAGamePanelHander : MonoBehaviour
 		// 28-day months; ProjectManager.checker sets endDate from this when the team picks it up.
 		WIPGame.daystocomplete = WIPGame.devlength * 28;
 		WIPGame.isMMO = MMOToggle.isOn;
-		float sum = FocusSliders[0].value + FocusSliders[1].value + FocusSliders[2].value;
-		if (sum > 0)
-			for (int i = 0; i < 3; i++)
-				WIPGame.barvalues[i] = FocusSliders[i].value / sum;
 		WIPGame.cost = cost;
 		globs.expenseothertype(cost, 1);
 		if (WIPGame.isBackedByPublisher)
@@ -120,21 +114,6 @@ public class CreateAGamePanelHander : MonoBehaviour
 	}
 
 	/// <summary>
-	/// num 0..2 is stored as esrbRating 1..3; the chosen button is disabled to show the selection.
-	/// </summary>
-	public void updaterating(int num)
-	{
-		for (int i = 0; i < ratingbuttons.Length; i++)
-			ratingbuttons[i].GetComponent<Button>().interactable = i != num;
-		WIPGame.esrbRating = num + 1;
-	}
-
-	public void clearplatforms()
-	{
-		WIPGame.platforms = new int[] { -1, -1, -1 };
-	}
-
-	/// <summary>
 	/// Slot 0 shows the running project, slots 1 and 2 the next two queued; a team with two queued
 	/// can't be chosen.
 	/// </summary>
@@ -163,10 +142,7 @@ public class CreateAGamePanelHander : MonoBehaviour
 		NameInput.text = n;
 		TechSlider.value = 1f;
 		LengthSlider.value = 1f;
-		for (int i = 0; i < FocusSliders.Length; i++)
-			FocusSliders[i].value = 1f;
 		MMOToggle.isOn = false;
-		updaterating(0);
 		infoTexts[0].text = string.Empty;
 		for (int i = 0; i < 3; i++)
 			teambuttons[i].transform.GetChild(0).gameObject.GetComponent<Image>().color = Color.white;
@@ -177,13 +153,10 @@ public class CreateAGamePanelHander : MonoBehaviour
 	{
 		me = this;
 		globs = _main.vars();
-		TechSlider.minValue = 1;
-		TechSlider.maxValue = 10;
-		LengthSlider.minValue = 1;
-		LengthSlider.maxValue = 12;
 		if (resetit)
 			Reset();
-		checkTeamJobs();
+		else
+			checkTeamJobs();
 		teambuttons[1].SetActive(globs.teamsunlocked[1]);
 		teambuttons[2].SetActive(globs.teamsunlocked[2]);
 		// Stays disabled until the next Update checks the choices.
