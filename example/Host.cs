@@ -80,6 +80,11 @@ public static class Host
 			Frame ();
 			return true;
 		}
+		if (verb == "show" && words.Length == 2 && words[1] == "GUI")
+		{
+			Out.WriteLine ("GUI: " + string.Join (" | ", GUI.Shown));
+			return true;
+		}
 		if (words.Length < 2 || !new[] { "click", "type", "set", "show" }.Contains (verb)) return Fail ("Not understood: " + line.Trim ());
 		GameObject g = Find (words[1]);
 		if (g == null) return Fail ("No object named " + words[1]);
@@ -119,6 +124,8 @@ public static class Host
 			if (c is TMP_Text tmp && tmp.enabled) yield return tmp.text;
 			else if (c is Text txt && txt.enabled && txt.GetComponentInParent<InputField> () == null) yield return txt.text;
 			else if (c is InputField inp) yield return inp.text;
+			else if (c is WMG_Axis_Graph ax) yield return string.Join (" ", ax.xAxis.axisLabels);
+			else if (c is WMG_Series ser) yield return ser.seriesName + ": " + string.Join (" ", ser.pointValues.Select (p => p.y.ToString ("0.##", CultureInfo.InvariantCulture)));
 		}
 	}
 

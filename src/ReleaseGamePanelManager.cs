@@ -22,6 +22,8 @@ public class ReleaseGamePanelManager : MonoBehaviour
 	public Slider investslider; // 0-5: third-party investment for a console, DLC budget for an online game
 	public Button releasebutton;
 	public GameObject reviewpanel;
+	public MMOUpdateHandler mmoupdate; // the update screen of a released online game
+	public GameObject updateobj; // leads there; shown for a released online game
 
 	// One-time ad prices of PR panel 4.
 	float[] adonetimecost = { 15, 50, 100, 100, 500, 1000 };
@@ -32,10 +34,13 @@ public class ReleaseGamePanelManager : MonoBehaviour
 	{
 		globs = _main.vars();
 		headertext.text = WIPGame.name;
+		if (mmoupdate != null)
+			mmoupdate.t = WIPGame;
 		priceobj.SetActive(panelnum != 2);
 		investobj.SetActive(panelnum != 0);
 		setprice(WIPGame.priceRange);
 		investslider.value = WIPGame.thirdpartyinvestment;
+		updateobj.SetActive(panelnum == 2 && WIPGame.releasestatus == 2);
 	}
 
 	/// <summary>

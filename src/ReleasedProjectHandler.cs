@@ -175,15 +175,15 @@ public class ReleasedProjectHandler : MonoBehaviour {
 
         int statsadded = t.generatedPoints[0] + t.generatedPoints[1] + t.generatedPoints[2] + t.generatedPoints[3];
         for(int i = 0; i < t.reviewScores.Length; i++) {
-            if(statsadded >= statreqs[Mathf.Min(0, t.TechLevel -1)]) {
+            if(statsadded >= statreqs[Mathf.Max(0, t.TechLevel - 1)]) {
                 t.reviewScores[i] += 1f;
             }else {
                 t.reviewScores[i] -= 1.35f;
-                t.reviewScores[i] += (float)statsadded / (float)statreqs[Mathf.Min(0,t.TechLevel-1)];
+                t.reviewScores[i] += (float)statsadded / (float)statreqs[Mathf.Max(0, t.TechLevel - 1)];
             }
-            if(t.generatedPoints[0] < techreqs[Mathf.Min(0,t.TechLevel-1)]) {
+            if(t.generatedPoints[0] < techreqs[Mathf.Max(0, t.TechLevel - 1)]) {
                 t.reviewScores[i] -= 2.25f;
-                t.reviewScores[i] += ((float)t.generatedPoints[0] / (float)techreqs[Mathf.Min(0, t.TechLevel - 1)])*2f;
+                t.reviewScores[i] += ((float)t.generatedPoints[0] / (float)techreqs[Mathf.Max(0, t.TechLevel - 1)])*2f;
             }
 
         }
@@ -226,10 +226,10 @@ public class ReleasedProjectHandler : MonoBehaviour {
 
         for(int i = 0; i < t.reviewScores.Length; i++) {
 
-            if(statsadded >= techreqs[Mathf.Min(0, t.TechLevel - 1)]) {
+            if(statsadded >= techreqs[Mathf.Max(0, t.TechLevel - 1)]) {
                 t.reviewScores[i] += 1.25f;
             }else {
-                t.reviewScores[i] += (float)t.generatedPoints[0] / (float)techreqs[Mathf.Min(0,t.TechLevel-1)] / 3f;
+                t.reviewScores[i] += (float)t.generatedPoints[0] / (float)techreqs[Mathf.Max(0, t.TechLevel - 1)] / 3f;
             }
 
 
