@@ -62,8 +62,7 @@ public class PRGlobalPanelHandler : MonoBehaviour
             slid[2].textObja.text = "PACS " + LocalizationManager.GetTermTranslation("Booth Budget") + " - M9 " + LocalizationManager.GetTermTranslation("Yearly");
 
             // noSet brackets programmatic slider writes so sliderChanged, which fires on value
-            // changes, skips copying values back into temp.adsliders; panels 0 and 1 ignore the
-            // flag, so setting their sliders here writes the same stored values back.
+            // changes, skips copying the sliders back while they are being restored.
             noSet = true;
             slid[0].sliderObj.value = globs.conventionsServices[0];
             slid[1].sliderObj.value = globs.conventionsServices[1];
@@ -346,9 +345,12 @@ public class PRGlobalPanelHandler : MonoBehaviour
         globs = _main.vars();
         if(panelnumber == 0)
         {
-            globs.conventionsServices[0] = (int)slid[0].sliderObj.value;
-            globs.conventionsServices[1] = (int)slid[1].sliderObj.value;
-            globs.conventionsServices[2] = (int)slid[2].sliderObj.value;
+            if (!noSet)
+            {
+                globs.conventionsServices[0] = (int)slid[0].sliderObj.value;
+                globs.conventionsServices[1] = (int)slid[1].sliderObj.value;
+                globs.conventionsServices[2] = (int)slid[2].sliderObj.value;
+            }
 
             for (int i = 0; i < slid.Length; i++)
             {
@@ -377,9 +379,12 @@ public class PRGlobalPanelHandler : MonoBehaviour
             }
         } else if(panelnumber == 1)
         {
-            globs.fanServices[0] = (int)slid[0].sliderObj.value;
-            globs.fanServices[1] = (int) slid[1].sliderObj.value;
-            globs.fanServices[2] = (int)slid[2].sliderObj.value;
+            if (!noSet)
+            {
+                globs.fanServices[0] = (int)slid[0].sliderObj.value;
+                globs.fanServices[1] = (int) slid[1].sliderObj.value;
+                globs.fanServices[2] = (int)slid[2].sliderObj.value;
+            }
 
             for (int i = 0; i < slid.Length; i++)
             {
