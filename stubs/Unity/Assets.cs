@@ -149,9 +149,22 @@ namespace UnityEngine
 		public float GetFloat (string p) { return parameters.TryGetValue (p, out object v) ? (float)v : 0; }
 		public void SetInteger (string p, int v) { parameters[p] = v; }
 		public void SetTrigger (string p) { parameters[p] = true; }
-		public void Play (int stateHash, int layer) { state.shortNameHash = stateHash; }
-		public void Play (string stateName) { state.shortNameHash = stateName.GetHashCode (); }
+		public RuntimeAnimatorController runtimeAnimatorController;
+		/// <summary>Enters the state: the behaviours the controller puts on it get OnStateEnter.</summary>
+		public void Play (int stateHash, int layer)
+		{
+			state.shortNameHash = stateHash;
+			if (runtimeAnimatorController != null && runtimeAnimatorController.states.TryGetValue (stateHash, out StateMachineBehaviour[] bs))
+				foreach (StateMachineBehaviour b in bs) b.OnStateEnter (this, state, layer);
+		}
+		public void Play (string stateName) { Play (stateName.GetHashCode (), 0); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return state; }
+	}
+	/// <summary>The animator's states, each with the behaviours an editor would put on it.</summary>
+	public class RuntimeAnimatorController : Object
+	{
+		internal readonly Dictionary<int, StateMachineBehaviour[]> states = new Dictionary<int, StateMachineBehaviour[]> ();
+		public void AddState (string name, params StateMachineBehaviour[] behaviours) { states[name.GetHashCode ()] = behaviours; }
 	}
 	public abstract class StateMachineBehaviour : Object
 	{
@@ -165,10 +178,10 @@ namespace UnityEngine
 		public float volume = 1, pitch = 1;
 		public bool loop, mute, playOnAwake;
 		public AudioClip clip;
-		/// <summary>Plays nothing: the clip counts as playing for its length in real time.</summary>
+		/// <summary>Plays nothing: the clip counts as playing for its length in real time; PlayOneShot prints what it plays.</summary>
 		public bool isPlaying { get { return Time.realtimeSinceStartup < playingUntil; } }
 		public void Play () { if (clip != null) playingUntil = Time.realtimeSinceStartup + clip.length; }
-		public void PlayOneShot (AudioClip c) { if (c != null) { clip = c; playingUntil = Time.realtimeSinceStartup + c.length; } }
+		public void PlayOneShot (AudioClip c) { if (c != null) { clip = c; playingUntil = Time.realtimeSinceStartup + c.length; Engine.Output ("Playing " + c.name + " at volume " + volume.ToString ("0.##", CultureInfo.InvariantCulture)); } }
 		public void Stop () { playingUntil = -1; }
 	}
 
@@ -203,14 +216,17 @@ namespace UnityEngine
 	public static class GUI
 	{
 		static readonly HashSet<string> pressed = new HashSet<string> ();
+		/// <summary>What the last frame's OnGUI calls drew: texts, and the names of textures.</summary>
 		public static readonly List<string> Shown = new List<string> ();
 		/// <summary>The host clicks a GUI button by its text; the next OnGUI that draws it sees the click.</summary>
 		public static void Press (string text) { pressed.Add (text); }
+		/// <summary>A click no button took that frame is gone.</summary>
+		internal static void EndFrame () { pressed.Clear (); }
 		public static void Label (Rect r, string text) { Shown.Add (text); }
 		public static void Box (Rect r, string text) { Shown.Add (text); }
 		public static bool Button (Rect r, string text) { Shown.Add (text); return pressed.Remove (text); }
 		public static bool Toggle (Rect r, bool value, string text) { Shown.Add (text); return pressed.Remove (text) ? !value : value; }
 		public static float HorizontalSlider (Rect r, float value, float left, float right) { return Mathf.Clamp (value, Mathf.Min (left, right), Mathf.Max (left, right)); }
-		public static void DrawTexture (Rect r, Texture t) { }
+		public static void DrawTexture (Rect r, Texture t) { if (t != null) Shown.Add (t.name); }
 	}
 }

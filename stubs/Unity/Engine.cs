@@ -72,7 +72,7 @@ namespace UnityEngine
 			op.progress = 1; op.isDone = true;
 		}
 
-		/// <summary>One frame of dt real seconds: Start, Update, coroutines, Invoke, LateUpdate, then destruction and scene loads.</summary>
+		/// <summary>One frame of dt real seconds: Start, Update, coroutines, Invoke, LateUpdate, OnGUI, then destruction and scene loads.</summary>
 		public static void Frame (float dt)
 		{
 			Time.frameCount++;
@@ -99,6 +99,9 @@ namespace UnityEngine
 				b.coroutines.RemoveAll (c => c.done);
 			}
 			foreach (MonoBehaviour b in live) if (b.isActiveAndEnabled && b.started) Call (b, "LateUpdate");
+			GUI.Shown.Clear ();
+			foreach (MonoBehaviour b in live) if (b.isActiveAndEnabled && b.started) Call (b, "OnGUI");
+			GUI.EndFrame ();
 			Input.down.Clear ();
 			foreach (Object o in doomed.ToList ()) DestroyNow (o);
 			doomed.Clear ();
@@ -194,7 +197,7 @@ namespace UnityEngine
 			catch (TargetInvocationException ex) { Report (ex.InnerException); }
 			return true;
 		}
-		static void Call (object target, string name) { CallMethod (target, name, null); }
+		static void Call (object target, string name) { if (Method (target, name) != null) CallMethod (target, name, null); }
 		internal static void Report (Exception ex)
 		{
 			Errors.Add (ex);
