@@ -36,6 +36,8 @@ public class FirstTimePrep {
 		g.EmployeeData.Add(boss);
 		foreach (var l in new[]{g.exp1,g.exp2,g.exp3,g.exp4,g.exp5,g.exp6,g.exp7,g.exp8,g.exp9,g.rev1,g.rev2,g.rev3,g.rev4,g.rev5,g.rev6,g.rev7,g.rev8,g.com1,g.com2,g.com3,g.com4,g.com5,g.com6,g.com7,g.me1})
 			l.Add(0);
+		// The studio's value (me1), which investor offers are priced from, is its money.
+		g.me1[0] = g.money;
 		g.PRServices.Add(new PRService{year = 0});
 	}
 }

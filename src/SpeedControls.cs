@@ -63,15 +63,16 @@ public class SpeedControls : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Expense and revenue ledgers start the year at 0; competitor and studio values (com1-com7,
-	/// me1) carry last year's figure.
+	/// Expense and revenue ledgers start the year at 0; competitor values (com1-com7) carry last
+	/// year's figure and the studio's value (me1) is its money, as FirstTimePrep starts it.
 	/// </summary>
 	void newyear(_main g){
 		foreach (var l in new[]{g.exp1,g.exp2,g.exp3,g.exp4,g.exp5,g.exp6,g.exp7,g.exp8,g.exp9,
 				g.rev1,g.rev2,g.rev3,g.rev4,g.rev5,g.rev6,g.rev7,g.rev8})
 			l.Add(0);
-		foreach (var l in new[]{g.com1,g.com2,g.com3,g.com4,g.com5,g.com6,g.com7,g.me1})
+		foreach (var l in new[]{g.com1,g.com2,g.com3,g.com4,g.com5,g.com6,g.com7})
 			l.Add(l.Count > 0 ? l[l.Count-1] : 0);
+		g.me1.Add(Mathf.Max(0, g.money));
 		g.PRServices.Add(new PRService{year = g.day/336});
 	}
 
