@@ -11,7 +11,6 @@ public static partial class GameScene
 	{
 		GameObject w = Window ("StudioWindow");
 		Opener ("OpenStudio", w);
-		CloseButton (w);
 		GameObject menu = Go ("StudioMenu", w);
 		menu.AddComponent<ScrollRect> ();
 		GameObject tabs = Go ("StudioTabs", w, false);

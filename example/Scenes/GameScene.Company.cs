@@ -19,7 +19,6 @@ public static partial class GameScene
 	{
 		GameObject w = Window (name + "Window");
 		Opener ("Open" + name, w);
-		CloseButton (w);
 		return w;
 	}
 

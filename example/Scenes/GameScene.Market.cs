@@ -98,7 +98,6 @@ public static partial class GameScene
 		agh.blank = new Sprite ();
 		agh.left = Button ("PrevGame", about, agh, "leftar");
 		agh.right = Button ("NextGame", about, agh, "rightar");
-		CloseButton (about);
 		Opener ("ViewGames", about);
 
 		GameObject hw = Window ("AboutHardware");
@@ -114,7 +113,6 @@ public static partial class GameScene
 		ahh.platpics = custom;
 		ahh.left = Button ("PrevConsole", hw, ahh, "leftar");
 		ahh.right = Button ("NextConsole", hw, ahh, "rightar");
-		CloseButton (hw);
 		Opener ("ViewConsoles", hw);
 	}
 
@@ -124,19 +122,16 @@ public static partial class GameScene
 		ProfitChartManager pcm = w.AddComponent<ProfitChartManager> ();
 		pcm.grph = Chart ("ProfitChart", w, 4, out pcm.ser);
 		Go<WMG_X_Data_Provider> ("ProfitData", pcm.grph.gameObject);
-		CloseButton (w);
 		Opener ("ViewProfitReport", w);
 
 		w = Window ("CompetitorReport");
 		CompetitorGraphManager cgm = w.AddComponent<CompetitorGraphManager> ();
 		cgm.grph = Chart ("CompetitorChart", w, 8, out cgm.ser);
-		CloseButton (w);
 		Opener ("ViewCompetitorReport", w);
 
 		w = Window ("RatingReport");
 		AverageGameRatingChartHandler ar = w.AddComponent<AverageGameRatingChartHandler> ();
 		ar.grph = Chart ("RatingChart", w, 1, out ar.ser);
-		CloseButton (w);
 		Opener ("ViewRatingReport", w);
 
 		string[] ages = new string[10];
@@ -152,13 +147,11 @@ public static partial class GameScene
 			col.ColumnTextObjs = Labels ("YearCell", col.gameObject, 4);
 			col.ProfitObj = Go ("YearProfit", col.gameObject);
 		}
-		CloseButton (w);
 		Opener ("ViewYearlyReport", w);
 
 		w = Window ("GeneralGraph");
 		GeneralGraphPanelHandler gg = w.AddComponent<GeneralGraphPanelHandler> ();
 		gg.graph = Chart ("GeneralChart", w, 3, out gg.series);
-		CloseButton (w);
 		Opener ("ViewGeneralGraph", w);
 	}
 
@@ -177,7 +170,6 @@ public static partial class GameScene
 		Label ("Text", Image ("FanTotal", ag.table1).gameObject);
 		ag.grph = Go<WMG_Pie_Graph> ("FanPie", w);
 		ag.data = ag.grph.gameObject.AddComponent<WMG_Data_Source> ();
-		CloseButton (w);
 		Opener ("View" + name, w);
 	}
 

@@ -30,7 +30,6 @@ public static partial class GameScene
 	{
 		GameObject w = Window (name);
 		Opener ("Open" + name, w);
-		CloseButton (w);
 		GameObject main = Go ("GameSetup", w);
 		CreateAGamePanelHander h = publisher ? main.AddComponent<publisherCreateAGamePanelHandler> () : main.AddComponent<CreateAGamePanelHander> ();
 		if (publisher) ((publisherCreateAGamePanelHandler)h).offerText = Label ("PublisherOffer", main);
@@ -141,7 +140,6 @@ public static partial class GameScene
 	{
 		GameObject w = Window ("ContractOffers");
 		Opener ("OpenContracts", w);
-		CloseButton (w);
 		ContractsPanelHandler c = w.AddComponent<ContractsPanelHandler> ();
 		c.header = Label ("ContractsHeader", w);
 		c.TextObj = Labels ("ContractInfo", w, 3);
@@ -157,7 +155,6 @@ public static partial class GameScene
 	{
 		GameObject w = Window (name);
 		Opener ("Open" + name, w);
-		CloseButton (w);
 		w.AddComponent<ScrollRect> ();
 		HardwareCreatorPanelHandler h = w.AddComponent<HardwareCreatorPanelHandler> ();
 		h.ishardware = hardware;
@@ -202,7 +199,6 @@ public static partial class GameScene
 		GameObject about = Window ("AboutProject");
 		GameObject w = Window ("ManageProjects");
 		Opener ("OpenProjects", w);
-		CloseButton (w);
 		ManageProjectPanelHandler m = w.AddComponent<ManageProjectPanelHandler> ();
 		m.Header = Label ("ProjectsHeader", w);
 		m.AboutProjPanel = about;

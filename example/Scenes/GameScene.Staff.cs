@@ -91,7 +91,6 @@ public static partial class GameScene
 	{
 		GameObject win = Window ("StaffWindow");
 		Opener ("OpenStaff", win);
-		CloseButton (win);
 		PanelManager tabs = Go<PanelManager> ("StaffTabs", win);
 		GameObject body = Go ("StaffBody", win);
 		tabs.panels = new[] { body };

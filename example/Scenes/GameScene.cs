@@ -94,9 +94,10 @@ public static partial class GameScene
 		return b;
 	}
 
-	/// <summary>A HUD button that opens a window the way the scene does, through EnableDisablePanel.</summary>
+	/// <summary>A HUD button that opens a window the way the scene does, through EnableDisablePanel, and the window's close button.</summary>
 	static Button Opener (string name, GameObject window)
 	{
+		CloseButton (window);
 		Button b = Button (name, hud);
 		b.onClick.AddPersistentListener (b.gameObject.AddComponent<EnableDisablePanel> (), "EnablePanel", window);
 		return b;
