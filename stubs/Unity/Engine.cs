@@ -26,9 +26,10 @@ namespace UnityEngine
 
 		public static void RegisterScene (int index, string name, Action build) { scenes[index] = Tuple.Create (name, build); }
 
-		/// <summary>Forgets every object, scene and time value, for a fresh start.</summary>
+		/// <summary>Destroys every object, as quitting does, and forgets the scene and time, for a fresh start.</summary>
 		public static void Reset ()
 		{
+			foreach (GameObject r in roots.ToList ()) DestroyNow (r);
 			roots.Clear (); doomed.Clear (); Errors.Clear (); pendingLoad = null;
 			SceneName = ""; SceneIndex = -1;
 			Time.time = Time.deltaTime = Time.timeSinceLevelLoad = Time.realtimeSinceStartup = Time.unscaledDeltaTime = 0;
