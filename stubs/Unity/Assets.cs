@@ -18,25 +18,8 @@ namespace UnityEngine
 		public Texture2D (int width, int height) { this.width = width; this.height = height; }
 	}
 	public class Cubemap : Texture { }
-	public class Shader : Object { public static Shader Find (string name) { return new Shader { name = name }; } }
-	public class Material : Object
-	{
-		readonly Dictionary<string, object> values = new Dictionary<string, object> ();
-		public Shader shader;
-		public Material () { }
-		public Material (Shader s) { shader = s; }
-		public Material (Material m) { shader = m.shader; values = new Dictionary<string, object> (m.values); }
-		public Texture mainTexture { get { return GetTexture ("_MainTex"); } set { SetTexture ("_MainTex", value); } }
-		public Color color { get { return values.TryGetValue ("_Color", out object c) ? (Color)c : Color.white; } set { values["_Color"] = value; } }
-		public void SetTexture (string prop, Texture t) { values[prop] = t; }
-		public Texture GetTexture (string prop) { return values.TryGetValue (prop, out object t) ? (Texture)t : null; }
-		public void SetFloat (string prop, float v) { values[prop] = v; }
-		public float GetFloat (string prop) { return values.TryGetValue (prop, out object v) ? (float)v : 0; }
-		public void SetColor (string prop, Color v) { values[prop] = v; }
-		public void SetVector (string prop, Vector4 v) { values[prop] = v; }
-	}
+	public class Material : Object { }
 	public class AudioClip : Object { public float length = 1; }
-	public class Mesh : Object { public Bounds bounds; }
 
 	public class TextAsset : Object
 	{
@@ -84,13 +67,9 @@ namespace UnityEngine
 		static string Get (string key) { return Prefs.TryGetValue (key, out string v) ? v : null; }
 		public static void SetInt (string key, int v) { Set (key, v.ToString (CultureInfo.InvariantCulture)); }
 		public static void SetFloat (string key, float v) { Set (key, v.ToString ("R", CultureInfo.InvariantCulture)); }
-		public static void SetString (string key, string v) { Set (key, v); }
 		public static int GetInt (string key, int def = 0) { return int.TryParse (Get (key), NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : def; }
 		public static float GetFloat (string key, float def = 0) { return float.TryParse (Get (key), NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : def; }
-		public static string GetString (string key, string def = "") { return Get (key) ?? def; }
 		public static bool HasKey (string key) { return Prefs.ContainsKey (key); }
-		public static void DeleteKey (string key) { Prefs.Remove (key); Save (); }
-		public static void DeleteAll () { Prefs.Clear (); Save (); }
 		public static void Save () { File.WriteAllLines (FilePath, Prefs.Select (p => p.Key + "\t" + p.Value)); }
 	}
 
@@ -105,7 +84,6 @@ namespace UnityEngine
 		static Resolution current = new Resolution { width = 1920, height = 1080, refreshRate = 60 };
 		public static bool fullScreen = true;
 		public static Resolution currentResolution { get { return current; } }
-		public static Resolution[] resolutions { get { return new[] { current }; } }
 		public static int width { get { return current.width; } }
 		public static int height { get { return current.height; } }
 		public static void SetResolution (int w, int h, bool full) { current.width = w; current.height = h; fullScreen = full; }
@@ -121,14 +99,12 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public static Camera main { get { return FindObjectOfType<Camera> (); } }
 		public float orthographicSize = 5, fieldOfView = 60;
-		public bool orthographic;
 		public Vector3 WorldToViewportPoint (Vector3 p)
 		{
 			// A plain perspective view along the camera's forward, to tell what is in view.
 			Vector3 local = Quaternion.Inverse (transform.rotation) * (p - transform.position);
-			float half = orthographic ? orthographicSize : Mathf.Max (local.z, 1e-5f) * (float)Math.Tan (fieldOfView * Mathf.Deg2Rad / 2);
+			float half = Mathf.Max (local.z, 1e-5f) * (float)Math.Tan (fieldOfView * Mathf.Deg2Rad / 2);
 			return new Vector3 (local.x / (half * 2 * Screen.width / Screen.height) + 0.5f, local.y / (half * 2) + 0.5f, local.z);
 		}
 	}
@@ -175,8 +151,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		float playingUntil = -1;
-		public float volume = 1, pitch = 1;
-		public bool loop, mute, playOnAwake;
+		public float volume = 1;
 		public AudioClip clip;
 		/// <summary>Plays nothing: the clip counts as playing for its length in real time; PlayOneShot prints what it plays.</summary>
 		public bool isPlaying { get { return Time.realtimeSinceStartup < playingUntil; } }
@@ -185,33 +160,16 @@ namespace UnityEngine
 		public void Stop () { playingUntil = -1; }
 	}
 
-	public class Renderer : Component
-	{
-		public bool enabled = true;
-		public Material material, sharedMaterial;
-		public Material[] materials = new Material[0], sharedMaterials = new Material[0];
-		public Bounds bounds;
-		public int lightmapIndex = -1;
-		public Vector4 lightmapScaleOffset;
-	}
-	public class MeshRenderer : Renderer { }
+	public class Renderer : Component { }
 	public class SkinnedMeshRenderer : Renderer
 	{
 		public Transform[] bones = new Transform[0];
-		public Mesh sharedMesh;
 		public Bounds localBounds;
 		public bool updateWhenOffscreen;
 	}
-	public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
-	public enum LightType { Directional, Point, Spot }
-	public class Light : Behaviour
-	{
-		public Color color = Color.white;
-		public float intensity = 1, range = 10;
-		public LightType type = LightType.Point;
-	}
+	public class Light : Behaviour { }
 
-	public class ReflectionProbe : Behaviour { public Texture bakedTexture; }
+	public class ReflectionProbe : Behaviour { }
 
 	public static class GUI
 	{

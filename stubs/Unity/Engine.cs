@@ -33,7 +33,7 @@ namespace UnityEngine
 			roots.Clear (); doomed.Clear (); Errors.Clear (); pendingLoad = null;
 			SceneName = ""; SceneIndex = -1;
 			Time.time = Time.deltaTime = Time.timeSinceLevelLoad = Time.realtimeSinceStartup = Time.unscaledDeltaTime = 0;
-			Time.timeScale = 1; Time.frameCount = 0;
+			Time.timeScale = 1;
 		}
 
 		public static IEnumerable<GameObject> AllObjects ()
@@ -76,7 +76,6 @@ namespace UnityEngine
 		/// <summary>One frame of dt real seconds: Start, Update, coroutines, Invoke, LateUpdate, OnGUI, then destruction and scene loads.</summary>
 		public static void Frame (float dt)
 		{
-			Time.frameCount++;
 			Time.realtimeSinceStartup += dt;
 			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
@@ -210,15 +209,13 @@ namespace UnityEngine
 
 	public class YieldInstruction { }
 	public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds (float s) { seconds = s; } }
-	public class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime (float s) { seconds = s; } }
-	public class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator> ();
 		readonly MonoBehaviour owner;
 		internal bool done;
-		float until = -1, realUntil = -1;
+		float until = -1;
 		object waitFor;
 
 		internal Coroutine (IEnumerator routine, MonoBehaviour owner) { stack.Push (routine); this.owner = owner; }
@@ -226,9 +223,9 @@ namespace UnityEngine
 
 		internal void Step ()
 		{
-			if (Time.time < until || Time.realtimeSinceStartup < realUntil) return;
+			if (Time.time < until) return;
 			if (waitFor is Coroutine c && !c.done || waitFor is AsyncOperation a && !a.isDone) return;
-			until = realUntil = -1; waitFor = null;
+			until = -1; waitFor = null;
 			while (!done)
 			{
 				IEnumerator top = stack.Peek ();
@@ -239,7 +236,6 @@ namespace UnityEngine
 				object y = top.Current;
 				if (y is IEnumerator e) { stack.Push (e); continue; }
 				if (y is WaitForSeconds w) until = Time.time + w.seconds;
-				else if (y is WaitForSecondsRealtime r) realUntil = Time.realtimeSinceStartup + r.seconds;
 				else if (y is Coroutine || y is AsyncOperation) { waitFor = y; Step (); }
 				return;
 			}
@@ -257,9 +253,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time, deltaTime, timeSinceLevelLoad, realtimeSinceStartup, unscaledDeltaTime;
-		public static float timeScale = 1, fixedDeltaTime = 0.02f;
-		public static int frameCount;
-		public static float unscaledTime { get { return realtimeSinceStartup; } }
+		public static float timeScale = 1;
 	}
 
 	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer, Android, IPhonePlayer }
@@ -289,13 +283,11 @@ namespace UnityEngine
 		public static AsyncOperation LoadLevelAsync (int index) { return Engine.RequestLoad (index); }
 		public static AsyncOperation LoadLevelAsync (string name) { return Engine.RequestLoad (name); }
 		public static int loadedLevel { get { return Engine.SceneIndex; } }
-		public static string loadedLevelName { get { return Engine.SceneName; } }
 		/// <summary>Opens nothing: the URL is recorded and printed.</summary>
 		public static void OpenURL (string url) { OpenedURLs.Add (url); Engine.Output ("URL opened: " + url); }
-		public static void Quit () { }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -303,30 +295,16 @@ namespace UnityEngine
 		/// <summary>The host presses a key; GetKeyDown sees it for the next frame.</summary>
 		public static void Press (KeyCode k) { down.Add (k); }
 		public static bool GetKeyDown (KeyCode k) { return down.Contains (k); }
-		public static bool GetKey (KeyCode k) { return down.Contains (k); }
-		public static Vector3 mousePosition;
 	}
 
 	public static class Debug
 	{
 		public static void Log (object message) { }
-		public static void LogWarning (object message) { }
 		public static void LogError (object message) { Console.Error.WriteLine (message); }
 		public static void LogException (Exception ex) { Engine.Report (ex); }
 	}
 
-	public enum LoadSceneMode { Single, Additive }
 }
 
-namespace UnityEngine.SceneManagement
-{
-	public struct Scene { public string name; public int buildIndex; }
-	public static class SceneManager
-	{
-		public static void LoadScene (int index) { Engine.RequestLoad (index); }
-		public static void LoadScene (string name) { Engine.RequestLoad (name); }
-		public static AsyncOperation LoadSceneAsync (int index) { return Engine.RequestLoad (index); }
-		public static AsyncOperation LoadSceneAsync (string name) { return Engine.RequestLoad (name); }
-		public static Scene GetActiveScene () { return new Scene { name = Engine.SceneName, buildIndex = Engine.SceneIndex }; }
-	}
-}
+// The game names this namespace in `using` lines only.
+namespace UnityEngine.SceneManagement { public static class SceneManager { } }

@@ -54,7 +54,6 @@ namespace UnityEngine
 
 	[Flags] public enum HideFlags { None = 0, HideInHierarchy = 1, DontSave = 52, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Cube }
 
 	public class GameObject : Object
 	{
@@ -117,17 +116,8 @@ namespace UnityEngine
 			if (!got && options == SendMessageOptions.RequireReceiver) Debug.LogError ("SendMessage " + method + " has no receiver on " + name);
 		}
 		public void SendMessage (string method, SendMessageOptions options) { SendMessage (method, null, options); }
-		public void BroadcastMessage (string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (Transform t in transform.GetComponentsInChildren<Transform> (true)) t.gameObject.SendMessage (method, value, SendMessageOptions.DontRequireReceiver);
-		}
-		public bool CompareTag (string t) { return tag == t; }
 
 		public static GameObject Find (string name) { return Engine.AllObjects ().FirstOrDefault (g => g.name == name && g.activeInHierarchy); }
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
-		public static GameObject FindGameObjectWithTag (string tag) { return Engine.AllObjects ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.AllObjects ().Where (g => g.tag == tag && g.activeInHierarchy).ToArray (); }
-		public static GameObject CreatePrimitive (PrimitiveType type) { return new GameObject (type.ToString (), typeof (MeshRenderer)); }
 	}
 
 	public class Component : Object
@@ -149,8 +139,6 @@ namespace UnityEngine
 		}
 		public void SendMessage (string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage (method, value, options); }
 		public void SendMessage (string method, SendMessageOptions options) { gameObject.SendMessage (method, null, options); }
-		public void BroadcastMessage (string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage (method, value, options); }
-		public bool CompareTag (string t) { return gameObject.CompareTag (t); }
 	}
 
 	public class Behaviour : Component
@@ -213,7 +201,6 @@ namespace UnityEngine
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int i) { return children[i]; }
-		public int GetSiblingIndex () { return parentT == null ? Engine.roots.IndexOf (gameObject) : parentT.children.IndexOf (this); }
 		public void SetSiblingIndex (int i)
 		{
 			if (parentT == null) return;
@@ -221,7 +208,6 @@ namespace UnityEngine
 			parentT.children.Insert (Mathf.Clamp (i, 0, parentT.children.Count), this);
 		}
 		public void SetAsLastSibling () { SetSiblingIndex (int.MaxValue); }
-		public void SetAsFirstSibling () { SetSiblingIndex (0); }
 		public Transform Find (string path)
 		{
 			Transform t = this;
@@ -229,7 +215,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild (string path) { return Find (path); }
-		public bool IsChildOf (Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
 		public Vector3 position
@@ -251,12 +236,6 @@ namespace UnityEngine
 		public void Translate (Vector3 v) { localPosition += v; }
 		public void Rotate (Vector3 euler) { localRotation = localRotation * Quaternion.Euler (euler); }
 		public void Rotate (float x, float y, float z) { Rotate (new Vector3 (x, y, z)); }
-		public void LookAt (Vector3 target)
-		{
-			Vector3 d = target - position;
-			if (d.x != 0 || d.z != 0) rotation = Quaternion.Euler (0, Mathf.Atan2 (d.x, d.z) * Mathf.Rad2Deg, 0);
-		}
-		public void LookAt (Transform target) { LookAt (target.position); }
 
 		internal T GetComponentInChildren<T> () { return GetComponentsInChildren<T> (false).FirstOrDefault (); }
 		internal T[] GetComponentsInChildren<T> (bool includeInactive)
@@ -273,12 +252,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class RectTransform : Transform
-	{
-		public Vector2 sizeDelta, anchoredPosition, anchorMin, anchorMax, pivot, offsetMin, offsetMax;
-		public Rect rect { get { return new Rect (0, 0, sizeDelta.x, sizeDelta.y); } }
-	}
-
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
@@ -288,17 +261,11 @@ namespace UnityEngine
 	}
 	public class AddComponentMenu : Attribute { public AddComponentMenu (string menu) { } }
 	public class SerializeField : Attribute { }
-	public class HideInInspector : Attribute { }
-	public class ExecuteInEditMode : Attribute { }
-	public class DisallowMultipleComponent : Attribute { }
 	public class PropertyAttribute : Attribute { }
 	public class TooltipAttribute : PropertyAttribute { public TooltipAttribute (string t) { } }
 	public class HeaderAttribute : PropertyAttribute { public HeaderAttribute (string t) { } }
 	public class RangeAttribute : PropertyAttribute { public RangeAttribute (float min, float max) { } }
-	public class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute () { } public TextAreaAttribute (int a, int b) { } }
-	public class MultilineAttribute : PropertyAttribute { }
 	public class SpaceAttribute : PropertyAttribute { public SpaceAttribute () { } public SpaceAttribute (float h) { } }
-	public class ContextMenu : Attribute { public ContextMenu (string name) { } }
 }
 
 namespace UnityEngine.Serialization

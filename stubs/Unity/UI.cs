@@ -9,7 +9,6 @@ namespace UnityEngine.UI
 	public abstract class Graphic : Behaviour
 	{
 		public Color color = Color.white;
-		public bool raycastTarget = true;
 		public Material material;
 		/// <summary>Nothing is drawn, so a fade lands on its end value at once.</summary>
 		public void CrossFadeAlpha (float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
@@ -21,23 +20,19 @@ namespace UnityEngine.UI
 	{
 		public string text = "";
 		public int fontSize = 14;
-		public bool resizeTextForBestFit;
 	}
 
 	public enum ImageType { Simple, Sliced, Tiled, Filled }
 	public class Image : MaskableGraphic
 	{
-		public Sprite sprite, overrideSprite;
+		public Sprite sprite;
 		public float fillAmount = 1;
-		public bool preserveAspect;
 		public ImageType type;
 	}
-	public class RawImage : MaskableGraphic { public Texture texture; }
 
 	public class Selectable : Behaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
 		public bool IsInteractable () { return interactable && isActiveAndEnabled; }
 		public void Select () { }
 	}
@@ -73,7 +68,6 @@ namespace UnityEngine.UI
 				onValueChanged.Invoke (v);
 			}
 		}
-		public float normalizedValue { get { return maxValue == minValue ? 0 : (current - minValue) / (maxValue - minValue); } }
 	}
 
 	public class Toggle : Selectable
@@ -117,9 +111,7 @@ namespace UnityEngine.UI
 		public class SubmitEvent : UnityEvent<string> { }
 		public OnChangeEvent onValueChanged = new OnChangeEvent ();
 		public SubmitEvent onEndEdit = new SubmitEvent ();
-		public int characterLimit;
 		public Text textComponent;
-		public Graphic placeholder;
 		string current = "";
 		public string text
 		{
@@ -127,7 +119,6 @@ namespace UnityEngine.UI
 			set
 			{
 				string v = value ?? "";
-				if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring (0, characterLimit);
 				if (v == current) return;
 				current = v;
 				if (textComponent != null) textComponent.text = v;
@@ -143,14 +134,12 @@ namespace UnityEngine.UI
 		public class ScrollEvent : UnityEvent<float> { }
 		public ScrollEvent onValueChanged = new ScrollEvent ();
 		public float size = 1;
-		public int numberOfSteps;
 		float current;
 		public float value { get { return current; } set { float v = Mathf.Clamp01 (value); if (v == current) return; current = v; onValueChanged.Invoke (v); } }
 	}
 
 	public class ScrollRect : Behaviour
 	{
-		public RectTransform content;
 		public bool horizontal = true, vertical = true;
 		public Scrollbar verticalScrollbar, horizontalScrollbar;
 		public float horizontalNormalizedPosition, verticalNormalizedPosition;
@@ -162,33 +151,16 @@ namespace UnityEngine.UI
 	}
 
 	public class LayoutElement : Behaviour { public float minWidth, minHeight, preferredWidth = -1, preferredHeight = -1, flexibleWidth, flexibleHeight; }
-	public class LayoutGroup : Behaviour { }
-	public class VerticalLayoutGroup : LayoutGroup { }
-	public class HorizontalLayoutGroup : LayoutGroup { }
-	public class GridLayoutGroup : LayoutGroup { }
-	public class ContentSizeFitter : Behaviour { }
-	public class Mask : Behaviour { }
-	public class Shadow : Behaviour { public Color effectColor = Color.black; public Vector2 effectDistance; }
+	public class Shadow : Behaviour { public Color effectColor = Color.black; }
 	public class Outline : Shadow { }
 
 	public class CanvasScaler : Behaviour
 	{
-		public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
-		public ScaleMode uiScaleMode;
-		public float scaleFactor = 1, matchWidthOrHeight;
-		public Vector2 referenceResolution = new Vector2 (800, 600);
+		public float matchWidthOrHeight;
 	}
 }
 
 namespace UnityEngine
 {
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-	public class Canvas : Behaviour
-	{
-		public RenderMode renderMode;
-		public Camera worldCamera;
-		public float scaleFactor = 1;
-		public int sortingOrder;
-	}
-	public class CanvasGroup : Component { public float alpha = 1; public bool interactable = true, blocksRaycasts = true; }
+	public class Canvas : Behaviour { }
 }

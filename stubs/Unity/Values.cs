@@ -8,8 +8,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-		public static Vector2 one { get { return new Vector2 (1, 1); } }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
@@ -30,9 +28,7 @@ namespace UnityEngine
 		}
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
-		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
 		public float magnitude { get { return Mathf.Sqrt (x * x + y * y + z * z); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
@@ -62,7 +58,6 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 		public Vector4 (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public static Vector4 zero { get { return new Vector4 (); } }
 		public static Vector4 Lerp (Vector4 a, Vector4 b, float t)
 		{
 			t = Mathf.Clamp01 (t);
@@ -114,12 +109,6 @@ namespace UnityEngine
 		public static Color white { get { return new Color (1, 1, 1); } }
 		public static Color black { get { return new Color (0, 0, 0); } }
 		public static Color clear { get { return new Color (0, 0, 0, 0); } }
-		public static Color red { get { return new Color (1, 0, 0); } }
-		public static Color green { get { return new Color (0, 1, 0); } }
-		public static Color blue { get { return new Color (0, 0, 1); } }
-		public static Color yellow { get { return new Color (1, 0.92f, 0.016f); } }
-		public static Color grey { get { return new Color (0.5f, 0.5f, 0.5f); } }
-		public static Color gray { get { return grey; } }
 		public static Color Lerp (Color x, Color y, float t)
 		{
 			t = Mathf.Clamp01 (t);
@@ -169,7 +158,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI, Deg2Rad = PI / 180f, Rad2Deg = 180f / PI, Infinity = float.PositiveInfinity;
+		public const float PI = (float)Math.PI, Deg2Rad = PI / 180f, Rad2Deg = 180f / PI;
 		public static float Abs (float f) { return Math.Abs (f); }
 		public static int Abs (int i) { return Math.Abs (i); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
@@ -184,13 +173,8 @@ namespace UnityEngine
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float InverseLerp (float a, float b, float v) { return a == b ? 0 : Clamp01 ((v - a) / (b - a)); }
-		public static float MoveTowards (float a, float b, float d) { return Abs (b - a) <= d ? b : a + Sign (b - a) * d; }
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
 		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
-		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
-		public static float Exp (float f) { return (float)Math.Exp (f); }
-		public static float Log (float f) { return (float)Math.Log (f); }
 		public static float Sin (float f) { return (float)Math.Sin (f); }
 		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Asin (float f) { return (float)Math.Asin (f); }
@@ -201,9 +185,6 @@ namespace UnityEngine
 		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
 		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
 		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
-		public static float Repeat (float t, float length) { return t - Floor (t / length) * length; }
-		public static float PingPong (float t, float length) { t = Repeat (t, length * 2); return length - Abs (t - length); }
-		public static bool Approximately (float a, float b) { return Abs (a - b) < 1e-6f * Max (1e-6f, Max (Abs (a), Abs (b))) + 1e-7f; }
 	}
 
 	public static class Random
@@ -214,6 +195,5 @@ namespace UnityEngine
 		/// <summary>Whole numbers: min inclusive, max exclusive (min when max is not above it).</summary>
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
-		public static float value { get { return (float)rng.NextDouble (); } }
 	}
 }
