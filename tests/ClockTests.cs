@@ -103,7 +103,9 @@ public class ClockTests : GameTest
 		Assert.False (G.loanOut[0]);
 		Assert.Empty (G.investorname);
 		Do ("click CloseBankruptPanel");
-		Host.Find ("TrialWindow").SetActive (true);
+		GameScene.Trial = true;
+		Do ("key Escape", "click SaveGame", "wait 0.2", "key Escape", "click MainMenu", "wait 0.2", "click LoadGame", "click LoadSave", "wait 0.2");
+		GameScene.Trial = false;
 		Do ("key Escape");
 		Assert.True (Open ("TrialWindow"));
 		Assert.False (Open ("PauseMenuPanel"));

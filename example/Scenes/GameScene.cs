@@ -15,6 +15,8 @@ public static partial class GameScene
 	static ProjectManager pm;
 	static SaleBoxManager sbm;
 	static EmployeeWorkManager ewm;
+	/// <summary>Builds the trial edition's scene, whose trial window shows from the start.</summary>
+	public static bool Trial;
 
 	public static void Build ()
 	{
@@ -42,7 +44,7 @@ public static partial class GameScene
 		windows = Go ("Windows", canvas);
 		wm = windows.AddComponent<WindowManager> ();
 		wm.imgs = new[] { Image ("Office", hud) };
-		wm.trialWindow = Window ("TrialWindow");
+		wm.trialWindow = Go ("TrialWindow", windows, Trial);
 		TrialScript trial = wm.trialWindow.AddComponent<TrialScript> ();
 		Button ("PurchaseLink", wm.trialWindow, trial, "PurchaseLink");
 		Button ("ReturnHome", wm.trialWindow, trial, "ReturnHome");
