@@ -34,10 +34,24 @@ public class FirstTimePrep {
 		g.Locations[0].ChairInUse[0] = true;
 		g.Locations[0].EmpUID[0] = boss.UID;
 		g.EmployeeData.Add(boss);
-		foreach (var l in new[]{g.exp1,g.exp2,g.exp3,g.exp4,g.exp5,g.exp6,g.exp7,g.exp8,g.exp9,g.rev1,g.rev2,g.rev3,g.rev4,g.rev5,g.rev6,g.rev7,g.rev8,g.com1,g.com2,g.com3,g.com4,g.com5,g.com6,g.com7,g.me1})
+		foreach (var l in new[]{g.exp1,g.exp2,g.exp3,g.exp4,g.exp5,g.exp6,g.exp7,g.exp8,g.exp9,g.rev1,g.rev2,g.rev3,g.rev4,g.rev5,g.rev6,g.rev7,g.rev8,g.me1})
 			l.Add(0);
+		addcompetitors(g);
 		// The studio's value (me1), which investor offers are priced from, is its money.
 		g.me1[0] = g.money;
 		g.PRServices.Add(new PRService{year = 0});
+	}
+
+	/// <summary>
+	/// Gives com1-com7 the rival studios' values for the year after their last entry, in thousands:
+	/// competitors.csv holds each studio's name, then its value in year 1, 2, ...; past the table's
+	/// end the last column's value stays.
+	/// </summary>
+	public static void addcompetitors(_main g){
+		string[,] com = CSV.LoadCsv("competitors", 0);
+		int col = Mathf.Min(g.com1.Count + 1, com.GetLength(1) - 1);
+		var lists = new[]{g.com1,g.com2,g.com3,g.com4,g.com5,g.com6,g.com7};
+		for (int i = 0; i < 7; i++)
+			lists[i].Add(float.Parse(com[i, col]));
 	}
 }

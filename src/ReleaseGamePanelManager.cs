@@ -118,6 +118,7 @@ public class ReleaseGamePanelManager : MonoBehaviour
 			if (panelnum == 0 && cost() > 0)
 			{
 				globs.expenseothertype(cost(), 7);
+				globs.PRServices[globs.day/336].games[globs.day/28%12] += cost();
 			}
 			if (panelnum != 1)
 			{

@@ -890,6 +890,7 @@ public class SaleBoxManager : MonoBehaviour
 							globs.revenueothertype(_proj.prevRev,1);
 							_proj.expense[curweek]+=adsubtractcosts;
 							globs.expenseothertype(adsubtractcosts,7);
+							globs.PRServices[globs.day/336].games[globs.day/28%12] += adsubtractcosts;
 						}
 					}
 				}else
@@ -1313,6 +1314,7 @@ public class SaleBoxManager : MonoBehaviour
 							// share.
 							_proj.expense[curweek]+=adsubtractcosts/28;
 							globs.expenseothertype(adsubtractcosts/28,7);
+							globs.PRServices[globs.day/336].hardware[globs.day/28%12] += adsubtractcosts/28;
 							
 							_proj.income[curweek]+=newgiven;
 						}

@@ -47,8 +47,10 @@ public class SpeedControls : MonoBehaviour {
 		// Ledgers get their new year's entry first, since today's sales already book into it.
 		if (g.day % 336 == 0)
 			newyear(g);
-		if (g.day % 28 == 0)
+		if (g.day % 28 == 0){
 			chargePR(g);
+			chargesalaries(g);
+		}
 		// Stock consoles sell by year on the market, as releasedSales reads custom ones.
 		foreach (Project h in g.completedHardware)
 			if (!h.iscustom) h.adjustedsaledatatoday = h.salesdata[Mathf.Clamp((g.day - h.startDate)/336, 0, 49)];
@@ -63,15 +65,15 @@ public class SpeedControls : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Expense and revenue ledgers start the year at 0; competitor values (com1-com7) carry last
-	/// year's figure and the studio's value (me1) is its money, as FirstTimePrep starts it.
+	/// Expense and revenue ledgers start the year at 0; competitor values (com1-com7) take the new
+	/// year's figure from their table and the studio's value (me1) is its money, as FirstTimePrep
+	/// starts them.
 	/// </summary>
 	void newyear(_main g){
 		foreach (var l in new[]{g.exp1,g.exp2,g.exp3,g.exp4,g.exp5,g.exp6,g.exp7,g.exp8,g.exp9,
 				g.rev1,g.rev2,g.rev3,g.rev4,g.rev5,g.rev6,g.rev7,g.rev8})
 			l.Add(0);
-		foreach (var l in new[]{g.com1,g.com2,g.com3,g.com4,g.com5,g.com6,g.com7})
-			l.Add(l.Count > 0 ? l[l.Count-1] : 0);
+		FirstTimePrep.addcompetitors(g);
 		g.me1.Add(Mathf.Max(0, g.money));
 		g.PRServices.Add(new PRService{year = g.day/336});
 	}
@@ -91,6 +93,14 @@ public class SpeedControls : MonoBehaviour {
 			pr.conventions[month] += c;
 			g.expenseothertype(f + c, 7);
 		}
+	}
+
+	// Each month every employee's salary (in thousands) is paid under the project-cost ledger 1.
+	void chargesalaries(_main g){
+		float total = 0;
+		foreach (EmployeeData e in g.EmployeeData)
+			total += e.salary;
+		g.expenseothertype(total, 1);
 	}
 
 	// Tier prices as PRGlobalPanelHandler shows them on opening: tier 1 is cost[i], tiers 2-4

@@ -43,9 +43,11 @@ public class ClockTests : GameTest
 	}
 
 	[Fact]
-	public void YearEndAddsOneEntryPerListOpensAwardsAndChargesPR ()
+	public void YearEndAddsOneEntryPerListOpensAwardsAndChargesPRAndSalaries ()
 	{
 		NewGame ();
+		Do ("click OpenStaff", "click HireTab", "click HireEmployee", "click CloseStaffWindow");
+		float salary = G.EmployeeData[1].salary, money = G.money;
 		G.day = 335;
 		G.fanServices = new[] { 1, 0, 4 };
 		G.conventionsServices = new[] { 0, 2, 0 };
@@ -57,7 +59,10 @@ public class ClockTests : GameTest
 		Assert.Equal (28f, G.PRServices[1].fanservices[0], 3);
 		Assert.Equal (115.5f, G.PRServices[1].conventions[0], 3);
 		Assert.Equal (143.5f, G.exp7[1], 3);
-		Assert.Equal (300 - 143.5f, G.money, 2);
+		Assert.Equal (salary, G.exp1[1], 3);
+		Assert.Equal (money - 143.5f - salary, G.money, 2);
+		Assert.Equal (new[] { 12000f, 12450f }, G.com1);
+		Assert.Equal (new[] { 9000f, 9300f }, G.com7);
 	}
 
 	[Fact]

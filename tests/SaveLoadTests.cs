@@ -18,7 +18,7 @@ public class SaveLoadTests : GameTest
 		EmployeeData boss = Assert.Single (G.EmployeeData);
 		Assert.Equal (("Ada", 2, true), (boss.name, boss.characterModel, boss.isBoss));
 		Assert.True (G.Locations[0].owned && G.Locations[0].EmpUID[0] == boss.UID && !G.Locations[1].owned);
-		Assert.All (new[] { G.exp1, G.exp9, G.rev8, G.com1 }, l => Assert.Equal (new[] { 0f }, l));
+		Assert.All (new[] { G.exp1, G.exp9, G.rev8 }, l => Assert.Equal (new[] { 0f }, l));
 		Assert.Equal (new[] { 300f }, G.me1);
 		Assert.Single (G.PRServices);
 	}
