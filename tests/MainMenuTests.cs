@@ -90,12 +90,15 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
-	public void LanguageButtonsKeepTheTableLanguageAndRefuseUnknownOnes ()
+	public void LanguageButtonsOfEachKindSwitchTheShownTexts ()
 	{
-		Do ("click LanguageFrench", "click tk2dSpanish", "click dfFrench", "wait 3.5");
-		Assert.Equal ("English", LocalizationManager.CurrentLanguage);
-		Do ("click dfEnglish", "click tk2dEnglish", "click LanguageEnglish", "click NewGame");
-		Assert.Equal ("en", LocalizationManager.CurrentLanguageCode);
+		Do ("click LanguageFrench", "wait 3.5", "click NewGame");
+		Assert.Equal ("NewGameForm: Nom du studio | Nom du joueur", Show ("NewGameForm"));
+		Do ("click BackFromNewGame", "click tk2dSpanish", "click NewGame");
+		Assert.Equal ("NewGameForm: Nombre del estudio | Nombre del jugador", Show ("NewGameForm"));
+		Do ("click BackFromNewGame", "click dfFrench");
+		Assert.Equal (("French", "fr"), (LocalizationManager.CurrentLanguage, LocalizationManager.CurrentLanguageCode));
+		Do ("click LanguageEnglish", "click NewGame");
 		Assert.Equal ("NewGameForm: Studio Name | Player Name", Show ("NewGameForm"));
 	}
 }
