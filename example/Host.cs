@@ -14,7 +14,6 @@ public static class Host
 	/// <summary>Real seconds in one frame of the loop.</summary>
 	public const float FrameSeconds = 0.05f;
 	public static TextWriter Out = Console.Out;
-	static readonly HashSet<object> seenNews = new HashSet<object> ();
 	static string lastNews;
 
 	public static void Start ()
@@ -32,14 +31,9 @@ public static class Host
 		Engine.Frame (FrameSeconds);
 		__MessageHandler news = __MessageHandler.me;
 		if (!news) return;
-		foreach (___message m in news.msgs) if (seenNews.Add (m)) Print (m.text);
-		if (news.TextObj.text != lastNews && !string.IsNullOrEmpty (news.TextObj.text)) Print (news.TextObj.text);
-	}
-	static void Print (string text)
-	{
-		if (text == lastNews) return;
-		lastNews = text;
-		Out.WriteLine ("News: " + text);
+		// Printed once, when the banner shows it: each message puts its own text into the banner.
+		if (!ReferenceEquals (news.TextObj.text, lastNews) && !string.IsNullOrEmpty (news.TextObj.text)) Out.WriteLine ("News: " + news.TextObj.text);
+		lastNews = news.TextObj.text;
 	}
 
 	/// <summary>The N-th active object of that name ("name#2" for the second), else the first inactive one.</summary>
@@ -88,13 +82,20 @@ public static class Host
 		if (words.Length < 2 || !new[] { "click", "type", "set", "show" }.Contains (verb)) return Fail ("Not understood: " + line.Trim ());
 		GameObject g = Find (words[1]);
 		if (g == null) return Fail ("No object named " + words[1]);
+		// While the trial window shows it covers the screen and takes every click.
+		GameObject trial = Find ("TrialWindow");
+		if (verb != "show" && trial != null && trial.activeInHierarchy && !Under (g, trial))
+		{
+			Out.WriteLine (words[1] + " is behind the trial window");
+			return true;
+		}
 		string arg = words.Length > 2 ? words[2] : "";
 		switch (verb)
 		{
 		case "click":
 			Button b = g.GetComponent<Button> ();
 			if (b == null) return Fail (words[1] + " is not a button");
-			if (!b.Click ()) Out.WriteLine (words[1] + (g.activeInHierarchy ? " is not interactable" : " is not active"));
+			if (!b.Click ()) Refused (g, words[1]);
 			break;
 		case "type":
 			InputField f = g.GetComponent<InputField> ();
@@ -104,7 +105,9 @@ public static class Host
 		case "set":
 			Slider s = g.GetComponent<Slider> ();
 			Toggle t = g.GetComponent<Toggle> ();
-			if (s != null && float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float v)) s.value = v;
+			Selectable sel = s != null ? s : t;
+			if (sel != null && !sel.IsInteractable ()) Refused (g, words[1]);
+			else if (s != null && float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float v)) s.value = v;
 			else if (t != null && bool.TryParse (arg, out bool on)) t.isOn = on;
 			else return Fail ("Cannot set " + words[1] + " to " + arg);
 			break;
@@ -127,6 +130,17 @@ public static class Host
 			else if (c is WMG_Axis_Graph ax) yield return string.Join (" ", ax.xAxis.axisLabels);
 			else if (c is WMG_Series ser) yield return ser.seriesName + ": " + string.Join (" ", ser.pointValues.Select (p => p.y.ToString ("0.##", CultureInfo.InvariantCulture)));
 		}
+	}
+
+	static bool Under (GameObject g, GameObject parent)
+	{
+		for (Transform t = g.transform; t != null; t = t.parent) if (t.gameObject == parent) return true;
+		return false;
+	}
+
+	static void Refused (GameObject g, string name)
+	{
+		Out.WriteLine (name + (g.activeInHierarchy ? " is not interactable" : " is not active"));
 	}
 
 	static bool Fail (string message)

@@ -17,8 +17,8 @@ public class SequelPanelHandler : MonoBehaviour
     {
         globs = _main.vars();
         headerText.text = LocalizationManager.GetTermTranslation("Select Prequel");
-        // At most one entry is added per enable, so the list grows by one each time it opens.
-        if (spawned.Count < globs.completedVideoGames.Count)
+        // An entry is added for each game completed since the last enable.
+        while (spawned.Count < globs.completedVideoGames.Count)
         {
             GameObject holder = GameObject.Instantiate(template);
             holder.transform.parent = gameObject.transform;

@@ -114,6 +114,9 @@ public class ClockTests : GameTest
 		Do ("key Escape");
 		Assert.True (Open ("TrialWindow"));
 		Assert.False (Open ("PauseMenuPanel"));
+		Do ("click Speed3");
+		Assert.Contains ("Speed3 is behind the trial window", output.ToString ());
+		Assert.NotEqual (3, Time.timeScale);
 		Do ("click PurchaseLink", "click ReturnHome", "wait 0.2");
 		Assert.Contains ("URL opened: market://", output.ToString ());
 		Assert.Equal (0, Engine.SceneIndex);

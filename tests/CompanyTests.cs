@@ -95,16 +95,21 @@ public class CompanyTests : GameTest
 	}
 
 	[Fact]
-	public void ResearchNeedingAnotherIsOfferedOnlyAfterItAndOnlyWhenAffordable ()
+	public void SpeedResearchIsOfferedOnItsOwnWhenAffordableAndCrunchToolsAloneSpeedsWork ()
 	{
 		NewGame ();
-		G.money = 120;
+		Project p = new Project { type = 1, name = "Port", supportlevel = 99, requiredPoints = { [2] = 999 } };
+		ProjectManager.me.team1Queue.Enqueue (p);
+		Do ("wait 12");
+		int before = p.generatedPoints.Sum ();
+		G.money = 360;
 		Do ("click OpenResearch", "click ResearchTab1");
-		Assert.Equal (new[] { "Tech Workshops", "Task Tracking", "Playtesting Lab" }, Titles ());
-		Assert.Equal ((true, true, false), (Usable ("ResearchRow"), Usable ("ResearchRow#2"), Usable ("ResearchRow#3")));
-		Do ("click ResearchRow#3", "click ResearchRow#2");
-		Assert.Equal ((false, true, 20f), (G.researchstatus[14], G.researchstatus[5], G.money));
-		Assert.Equal (new[] { "Tech Workshops", "Agile Teams", "Playtesting Lab" }, Titles ());
+		Assert.Equal (new[] { "Tech Workshops", "Task Tracking", "Agile Teams", "Crunch Tools", "Playtesting Lab" }, Titles ());
+		Do ("click ResearchRow#4", "click ResearchRow#2");
+		Assert.Equal ((false, true, 10f), (G.researchstatus[5], G.researchstatus[7], G.money));
+		Assert.Equal (new[] { "Tech Workshops", "Task Tracking", "Agile Teams", "Playtesting Lab" }, Titles ());
+		Do ("click CloseResearchWindow", "wait 12");
+		Assert.True (p.generatedPoints.Sum () - before > before * 1.3, before + " then " + p.generatedPoints.Sum ());
 	}
 
 	static string[] Titles () => Host.Texts (Host.Find ("ResearchPages")).Where (t => t.StartsWith ("<size=20>")).Select (t => t.Substring (9, t.IndexOf ("</") - 9)).ToArray ();

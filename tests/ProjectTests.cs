@@ -48,7 +48,7 @@ public class ProjectTests : GameTest
 		PM.teamProjects[0] = new Project { type = 1, name = "Job", reward = 40, generatedPoints = made, requiredPoints = needed };
 		float money = G.money;
 		PM.ProjectCompleted (0);
-		Do ("wait 0.1");
+		Do ("wait 0.5");
 		Assert.Contains (news, output.ToString ());
 		Assert.Equal (news == "Contract complete" ? money + 40 : money, G.money);
 	}

@@ -93,7 +93,7 @@ public static partial class GameScene
 		{
 			ResearchPanelManager rm = Go<ResearchPanelManager> ("ResearchList", pages[p]);
 			rm.mypanel = p + 1;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < 5; i++)
 			{
 				researchObjectTemplateHandler r = Go<researchObjectTemplateHandler> ("ResearchRow", rm.gameObject, false);
 				r.gameObject.AddComponent<Image> ();
