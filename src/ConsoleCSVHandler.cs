@@ -61,9 +61,9 @@ public class ConsoleCSVHandler : MonoBehaviour
                 {
                     Project ka = new Project();
                     ka.picname = consoleNames[i, 1];
-                    ka.priceSensitivity[0] = float.Parse(consoleFees[i, 1]);
-                    ka.priceSensitivity[1] = float.Parse(consoleFees[i, 2]);
-                    ka.priceSensitivity[2] = float.Parse(consoleFees[i, 3]);
+                    ka.priceSensitivity[0] = float.Parse(consoleFees[i, 1], System.Globalization.CultureInfo.InvariantCulture);
+                    ka.priceSensitivity[1] = float.Parse(consoleFees[i, 2], System.Globalization.CultureInfo.InvariantCulture);
+                    ka.priceSensitivity[2] = float.Parse(consoleFees[i, 3], System.Globalization.CultureInfo.InvariantCulture);
                     ka.name = consoleNames[i, 0];
                     ka.fee = int.Parse(consoleFees[i, 0]);
                     ka.startDate = int.Parse(consoleDates[i, 0]);

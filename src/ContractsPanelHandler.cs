@@ -137,7 +137,7 @@ public class ContractsPanelHandler : MonoBehaviour {
             rewards[i] = Mathf.RoundToInt((RequiredStats[i, 0] + RequiredStats[i, 1] + RequiredStats[i, 2] + RequiredStats[i, 3]) * Random.Range(0.2f, 0.55f));
             if(globs.researchstatus[13] == true)
             {
-                rewardmods[i] = rewardmods[i] * 1.5f;
+                rewards[i] = Mathf.RoundToInt(rewards[i] * 1.5f);
             }
             // The integer Random.Range excludes its upper bound, so lengths run from 11 to 83
             // days.
@@ -147,9 +147,9 @@ public class ContractsPanelHandler : MonoBehaviour {
         teambuttons[0].transform.GetChild(0).gameObject.GetComponent<Image>().color = Color.white;
         teambuttons[1].transform.GetChild(0).gameObject.GetComponent<Image>().color = Color.white;
         teambuttons[2].transform.GetChild(0).gameObject.GetComponent<Image>().color = Color.white;
-        if (WIPContract.assignedTeam >= 0)
+        if (WIPContract.assignedTeam > 0)
         {
-            teambuttons[WIPContract.assignedTeam].transform.GetChild(0).gameObject.GetComponent<Image>().color = mycolor;
+            teambuttons[WIPContract.assignedTeam - 1].transform.GetChild(0).gameObject.GetComponent<Image>().color = mycolor;
         }
         Changed();
     }

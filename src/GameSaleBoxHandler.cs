@@ -181,16 +181,17 @@ public class GameSaleBoxHandler : MonoBehaviour
                     hardwareoptions.SetActive(false);
                 }
                 // Week index since release; day 20 after start gives week 2. Needs income to have
-                // that many entries.
+                // that many entries; a week the expense list does not reach has no expense.
                 int xh = Mathf.Max(0, Mathf.FloorToInt((globs.day - temp.startDate) / 7));
                 string fg2 = "+ $";
                 if (temp.income.Count != 0)
                 {
-                    if (temp.income[xh] - temp.expense[xh] < 0)
+                    float xe = xh < temp.expense.Count ? temp.expense[xh] : 0;
+                    if (temp.income[xh] - xe < 0)
                     {
                         fg2 = "- $";
                     }
-                    fg2 += Mathf.Abs((temp.income[xh] - temp.expense[xh])).ToString("N2");
+                    fg2 += Mathf.Abs((temp.income[xh] - xe)).ToString("N2");
                     weeksaleobj.text = fg2 + "K";
 
                     float xj = 0;
@@ -227,7 +228,7 @@ public class GameSaleBoxHandler : MonoBehaviour
                     {
                         if(temp.isMMO == true || !isgame)
                         {
-                            barvalues[i] = temp.income[i+fg23] - temp.expense[i + fg23];
+                            barvalues[i] = temp.income[i+fg23] - (i + fg23 < temp.expense.Count ? temp.expense[i + fg23] : 0);
                         }
                         else
                         {

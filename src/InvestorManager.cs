@@ -77,7 +77,7 @@ public class InvestorManager : MonoBehaviour
                     globs.investorofferpercent.Add(percent);
                     // Price is the current me1 value times the stake, e.g. 500 at 10% gives 50,
                     // shown as $50.00K.
-                    globs.investoroffercash.Add(globs.me1[Mathf.FloorToInt(globs.day/336)] * (percent/100f));
+                    globs.investoroffercash.Add(globs.me1[Mathf.Min(globs.me1.Count-1,Mathf.FloorToInt(globs.day/336))] * (percent/100f));
 
                     
                     // Offers expire 30 to 89 days from today.

@@ -71,7 +71,7 @@ public class MMOUpdateHandler : MonoBehaviour {
         if(globs.money >= cost && newproj.assignedTeam >= 0){
             
             newproj.type = 1;
-            newproj.requiredPoints = RequiredStats;
+            newproj.requiredPoints = (int[])RequiredStats.Clone();
             newproj.cost = cost;
             newproj.name = t.name + " - " + LocalizationManager.GetTermTranslation("Update");
             // Links the update to the game it patches through that game's UID.

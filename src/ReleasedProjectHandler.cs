@@ -139,9 +139,11 @@ public class ReleasedProjectHandler : MonoBehaviour {
         print("Post tech " + t.reviewScores[0]);
 
 
+        bool nosecondgenre = t.genres[1] < 0;
         for(int i = 0; i < t.reviewScores.Length; i++) {
             // A missing secondary genre or theme is replaced by the primary one and stored on t.
-            // Pairs from the match tables then compare the primary with itself.
+            // Pairs from the match tables then compare the primary with itself. The genre is set
+            // back to -1 after them, so reuse counts and fans take the primary genre once.
             if(t.genres[1] < 0) {
                 t.genres[1] = t.genres[0];
             }
@@ -165,6 +167,9 @@ public class ReleasedProjectHandler : MonoBehaviour {
         // text later.
         percentgenreexact += staticglobs.genrematch[t.genres[0], t.genres[1]] - 1;
         percentthemeexact += staticglobs.themematch[t.themes[0], t.themes[1]] - 1;
+        if (nosecondgenre) {
+            t.genres[1] = -1;
+        }
 
 
 
@@ -226,7 +231,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
 
         for(int i = 0; i < t.reviewScores.Length; i++) {
 
-            if(statsadded >= techreqs[Mathf.Max(0, t.TechLevel - 1)]) {
+            if(t.generatedPoints[0] >= techreqs[Mathf.Max(0, t.TechLevel - 1)]) {
                 t.reviewScores[i] += 1.25f;
             }else {
                 t.reviewScores[i] += (float)t.generatedPoints[0] / (float)techreqs[Mathf.Max(0, t.TechLevel - 1)] / 3f;

@@ -246,9 +246,8 @@ public class SaleBoxManager : MonoBehaviour
 									}
 									_proj.prevRev+=temprev;
 									
-									// Adds the running total prevRev, not just this platform's
-									// share, so earlier platforms are counted again.
-									globs.completedHardware[_proj.platforms[j]].addunits+=(_proj.prevRev/14.5f);
+									// Adds this platform's share of the revenue as console units.
+									globs.completedHardware[_proj.platforms[j]].addunits+=(temprev/14.5f);
 									
 								}else
 								{
@@ -467,7 +466,7 @@ public class SaleBoxManager : MonoBehaviour
 									}
 									_proj.prevRev+=temprev;
 									
-									globs.completedHardware[_proj.platforms[j]].addunits+=(_proj.prevRev/14.5f);
+									globs.completedHardware[_proj.platforms[j]].addunits+=(temprev/14.5f);
 								}else
 								{
 									_proj.priceSensitivity[j]= _proj.priceSensitivity[j]*curmod;
@@ -655,7 +654,7 @@ public class SaleBoxManager : MonoBehaviour
 										}
 										_proj.prevRev+=temprev;
 										
-										globs.completedHardware[_proj.platforms[j]].addunits+=(_proj.prevRev/14.5f);
+										globs.completedHardware[_proj.platforms[j]].addunits+=(temprev/14.5f);
 										
 									}else
 									{
@@ -683,9 +682,8 @@ public class SaleBoxManager : MonoBehaviour
 							int curweek = Mathf.FloorToInt((globs.day - _proj.startDate)/7);  
 							
 							_proj.income.Add(0);
-							// Week 0 records 3.5 times prevRev, but the player is paid 2.5 times
-							// it.
-							_proj.income[curweek]+=(_proj.prevRev*3.5f);
+							// Week 0 records the 2.5 times prevRev the player is paid.
+							_proj.income[curweek]+=(_proj.prevRev*2.5f);
 							_proj.expense.Add(0);
 							
 						}
@@ -1060,6 +1058,7 @@ public class SaleBoxManager : MonoBehaviour
 							int ultemp =Mathf.FloorToInt(_proj.addunits);
 							// This index is always 0, because startDate was set to today.
 							_proj.salesdata[Mathf.FloorToInt( (globs.day - _proj.startDate)/336)]= Mathf.Min(maxsalesper[_proj.TechLevel-1]*2, _proj.salesdata[Mathf.FloorToInt( (globs.day - _proj.startDate)/336)]+ultemp);
+							_proj.addunits= _proj.addunits - ultemp;
 							
 							
 							
@@ -1125,20 +1124,19 @@ public class SaleBoxManager : MonoBehaviour
 							}
 							
 							
-							// Integer division: any maxsalesper below 1500 adds 0.
-							_proj.addunits +=maxsalesper[_proj.TechLevel-1]/1500;
+							_proj.addunits +=maxsalesper[_proj.TechLevel-1]/1500f;
 							
 							
 							
 							if (globs.day - _proj.startDate <400)
 							{
 								//first 2 month boost
-								_proj.addunits +=maxsalesper[_proj.TechLevel-1]/1500;
+								_proj.addunits +=maxsalesper[_proj.TechLevel-1]/1500f;
 							}else
 								if (globs.day - _proj.startDate <650)
 								{
 									//below 3 months slight boost
-									_proj.addunits +=maxsalesper[_proj.TechLevel-1]/2500;
+									_proj.addunits +=maxsalesper[_proj.TechLevel-1]/2500f;
 								}
 							
 							
@@ -1256,9 +1254,8 @@ public class SaleBoxManager : MonoBehaviour
 							}
 							
 							
-							// (day-startDate)/3360 is an int division that stays 0 below 3360
-							// days, so this subtraction does nothing before then.
-							_proj.addunits-=(_proj.prevRev*(0.185f*((globs.day-_proj.startDate)/3360)*10));
+							// The decline grows with the console's age.
+							_proj.addunits-=(_proj.prevRev*(0.185f*((globs.day-_proj.startDate)/3360f)*10));
 							
 							
 							

@@ -7,7 +7,7 @@ public class _main : MonoBehaviour {
 	public static bool wegood;
 	public int saveslotnumber;
 	public static bool TESTING;
-	public bool mobile = true;
+	public bool mobile = false;
 
 	/// <summary>
 	/// Changes money only; no yearly ledger records it.
@@ -40,16 +40,15 @@ public class _main : MonoBehaviour {
     }
   }
   public void revenueothertype (float num, int type){
-		// Investor shares are percentages of 100, summed before num is scaled, so the expense
-		// below is taken from the unreduced amount.
+		// Investor shares are percentages of 100; their cut of num is paid out once, as an
+		// expense.
 		float pC = 0;
 		for (int i = 0; i < vars().investorpercentage.Count; i++) {
 			pC += vars().investorpercentage[i];
 		}
-		// With a combined share of 25 and num 200, exp9 gets 50 and the type's ledger gets 150.
+		// With a combined share of 25 and num 200, exp9 gets 50 and the type's ledger gets 200,
+		// so money grows by 150.
 		vars().expenseothertype (num*(pC/100),9);
-		// If the shares total 100 the ledger gets 0, and above 100 it goes negative.
-		num *= (100 - pC) / 100;
 
     vars().money += num;
     _main v = vars();

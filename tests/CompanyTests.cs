@@ -50,7 +50,7 @@ public class CompanyTests : GameTest
 		Assert.Equal (5 * p, cash, 3);
 		Do ("click AcceptOffer");
 		Assert.Equal (new[] { p }, G.investorpercentage);
-		Assert.Equal ((cash * p / 100, cash * (100 - p) / 100), (G.exp9[0], G.rev3[0]));
+		Assert.Equal ((cash * p / 100, cash), (G.exp9[0], G.rev3[0]));
 		Assert.Equal (300 + G.rev3[0] - G.exp9[0], G.money, 3);
 		Assert.StartsWith ("PercentageAvailable: Percentage Available: " + (49 - p) + "%", Show ("PercentageAvailable"));
 		Assert.Equal ("Cost: $" + cash.ToString ("N2") + "K", Host.Find ("StakeInfo2").GetComponent<TMPro.TextMeshProUGUI> ().text);
@@ -75,7 +75,7 @@ public class CompanyTests : GameTest
 		Assert.Equal ("Cost: $150.00K", Host.Find ("StakeInfo2#2").GetComponent<TMPro.TextMeshProUGUI> ().text);
 		float m = G.money;
 		G.revenueothertype (200, 1);
-		Assert.Equal ((90f, 110f, m + 110 - 90), (G.exp9[0], G.rev1[0], G.money));
+		Assert.Equal ((90f, 200f, m + 110), (G.exp9[0], G.rev1[0], G.money));
 		G.investorpercentage[1] = 19;
 		Do ("click CloseInvestorsWindow", "click OpenInvestors");
 		Assert.Empty (G.investoroffername);

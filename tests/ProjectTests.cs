@@ -66,6 +66,18 @@ public class ProjectTests : GameTest
 		Do ("wait 5");
 		Assert.Contains (c.name + "\nContract complete", output.ToString ());
 		Assert.Equal (money + c.reward, G.money);
+		// Contract Network pays half as much again on the same offers.
+		ContractsPanelHandler h = Host.Find ("ContractOffers").GetComponent<ContractsPanelHandler> ();
+		float[] mods = (float[])h.rewardmods.Clone (), before = null;
+		for (int k = 0; k < 3; k++)
+		{
+			G.researchstatus[13] = k > 0;
+			Random.InitState (7);
+			Do ("click OpenContracts", "key Escape");
+			if (k == 0) before = (float[])h.rewards.Clone ();
+			else Assert.Equal (before.Select (r => (float)Mathf.RoundToInt (r * 1.5f)), h.rewards);
+		}
+		Assert.Equal (mods, h.rewardmods);
 	}
 
 	[Fact]
@@ -141,6 +153,11 @@ public class ProjectTests : GameTest
 		Do ("click PickTeam1", "click StartUpdate", "wait 1");
 		Assert.Equal (spent + g.cost * 0.235f, G.exp1[0], 2);
 		Assert.Equal ("Realm - Update", PM.teamProjects[0].name);
+		// Opening the screen for a game of another tech level leaves the queued update's needs as they were.
+		u.t = new Project { TechLevel = 5 };
+		u.gameObject.SetActive (true);
+		u.gameObject.SetActive (false);
+		Assert.Equal (new[] { 16, 50, 50, 50 }, PM.teamProjects[0].requiredPoints);
 		Do ("wait 32");
 		Assert.Equal (0, g.currentDLCReleased);
 	}
