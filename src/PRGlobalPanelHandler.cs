@@ -74,9 +74,8 @@ public class PRGlobalPanelHandler : MonoBehaviour
             for (int i = 0; i < slid.Length; i ++)
             {
 
-                // OnEnable labels use 0.33 and 0.66 for tiers 2 and 3 while sliderChanged uses
-                // 0.25, 0.5, 0.75 and 1.0 of entry i+3, so the shown cost for the same tier
-                // changes after the first slider move.
+                // sliderChanged shows the same tier prices, so a tier's cost reads the same
+                // before and after a slider move.
                 if (globs.conventionsServices[i] == 0)
                 {
                     slid[i].textObjb.text = "$" + "0K";
@@ -212,19 +211,21 @@ public class PRGlobalPanelHandler : MonoBehaviour
             // tier 3 shows 0.66 × 500 = $330.00K.
             int[] publisherAdSpecCost = new int[6] {15, 50, 100, 100, 500, 1000 };
 
-            // A publisher-backed project pays nothing for ads: its tiers are forced to 0 and the
-            // sliders locked, after the sliders were already set, so the sliders can still show
-            // the old tiers while labels read $0K.
+            // A publisher-backed project pays nothing for ads: its tiers and sliders are forced
+            // to 0 and the sliders locked.
             if (temp.isBackedByPublisher)
             {
                 for (int i = 0; i < temp.adsliders.Length; i++)
                 {
                     temp.adsliders[i] = 0;
                 }
+                noSet = true;
                 for (int i = 0; i < slid.Length; i++)
                 {
+                    slid[i].sliderObj.value = 0;
                     slid[i].sliderObj.interactable = false;
                 }
+                noSet = false;
             } else
             {
                 for (int i = 0; i < slid.Length; i++)
@@ -285,10 +286,13 @@ public class PRGlobalPanelHandler : MonoBehaviour
                 {
                     temp.adsliders[i] = 0;
                 }
+                noSet = true;
                 for (int i = 0; i < slid.Length; i++)
                 {
+                    slid[i].sliderObj.value = 0;
                     slid[i].sliderObj.interactable = false;
                 }
+                noSet = false;
             }
             else
             {
@@ -361,7 +365,7 @@ public class PRGlobalPanelHandler : MonoBehaviour
                 }
                 else if (globs.conventionsServices[i] == 1)
                 {
-                    slid[i].textObjb.text = "$" + (0.25f * globs.conventionsCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + globs.conventionsCost[i].ToString("N2") + "K";
                 }
 
                 if (globs.conventionsServices[i] == 4)
@@ -370,11 +374,11 @@ public class PRGlobalPanelHandler : MonoBehaviour
                 }
                 if (globs.conventionsServices[i] == 2)
                 {
-                    slid[i].textObjb.text = "$" + (0.5f * globs.conventionsCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + (0.33f * globs.conventionsCost[i + 3]).ToString("N2") + "K";
                 }
                 if (globs.conventionsServices[i] == 3)
                 {
-                    slid[i].textObjb.text = "$" + (0.75f * globs.conventionsCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + (0.66f * globs.conventionsCost[i + 3]).ToString("N2") + "K";
                 }
             }
         } else if(panelnumber == 1)
@@ -395,7 +399,7 @@ public class PRGlobalPanelHandler : MonoBehaviour
                 }
                 else if (globs.fanServices[i] == 1)
                 {
-                    slid[i].textObjb.text = "$" + (0.25f * globs.fanServicesCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + globs.fanServicesCost[i].ToString("N2") + "K";
                 }
 
                 if (globs.fanServices[i] == 4)
@@ -404,11 +408,11 @@ public class PRGlobalPanelHandler : MonoBehaviour
                 }
                 if (globs.fanServices[i] == 2)
                 {
-                    slid[i].textObjb.text = "$" + (0.5f * globs.fanServicesCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + (0.33f * globs.fanServicesCost[i + 3]).ToString("N2") + "K";
                 }
                 if (globs.fanServices[i] == 3)
                 {
-                    slid[i].textObjb.text = "$" + (0.75f * globs.fanServicesCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + (0.66f * globs.fanServicesCost[i + 3]).ToString("N2") + "K";
                 }
             }
         } else if(panelnumber == 3)
@@ -422,31 +426,30 @@ public class PRGlobalPanelHandler : MonoBehaviour
                 temp.adsliders[2] = (int)slid[2].sliderObj.value;
             }
 
-            // Panel 3 labels read globs.hardwareServices rather than temp.adsliders, so they
-            // follow the global hardware tiers, not the slider just moved.
+            // Panel 3 labels follow the project's ad tiers in temp.adsliders.
             for (int i = 0; i < slid.Length; i++)
             {
 
-                if (globs.hardwareServices[i] == 0)
+                if (temp.adsliders[i] == 0)
                 {
                     slid[i].textObjb.text = "$" + "0K";
                 }
-                else if (globs.hardwareServices[i] == 1)
+                else if (temp.adsliders[i] == 1)
                 {
-                    slid[i].textObjb.text = "$" + (0.25f * globs.hardwareCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + globs.hardwareCost[i].ToString("N2") + "K";
                 }
 
-                if (globs.hardwareServices[i] == 4)
+                if (temp.adsliders[i] == 4)
                 {
                     slid[i].textObjb.text = "$" + (globs.hardwareCost[i + 3]).ToString("N2") + "K";
                 }
-                if (globs.hardwareServices[i] == 2)
+                if (temp.adsliders[i] == 2)
                 {
-                    slid[i].textObjb.text = "$" + (0.5f * globs.hardwareCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + (0.33f * globs.hardwareCost[i + 3]).ToString("N2") + "K";
                 }
-                if (globs.hardwareServices[i] == 3)
+                if (temp.adsliders[i] == 3)
                 {
-                    slid[i].textObjb.text = "$" + (0.75f * globs.hardwareCost[i + 3]).ToString("N2") + "K";
+                    slid[i].textObjb.text = "$" + (0.66f * globs.hardwareCost[i + 3]).ToString("N2") + "K";
                 }
             }
         } else if(panelnumber == 4)

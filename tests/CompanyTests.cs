@@ -120,14 +120,14 @@ public class CompanyTests : GameTest
 		NewGame ();
 		Do ("click OpenPR", "click PRTab1", "set FanWebsite 2", "set FanEvents 4");
 		Assert.Equal (new[] { 2, 0, 4 }, G.fanServices);
-		Assert.Equal ("PRPanel1: Fan Website - Monthly | $4.00K | Community Management - Monthly | $0K | Fan Events - Monthly | $25.00K", Show ("PRPanel1"));
+		Assert.Equal ("PRPanel1: Fan Website - Monthly | $2.64K | Community Management - Monthly | $0K | Fan Events - Monthly | $25.00K", Show ("PRPanel1"));
 		Do ("wait 28", "click PRTab2");
 		Assert.Equal (27.64f, G.exp7[0], 3);
 		Assert.Equal ("ThisMonth: $0.00K | $0.00K | $27.64K | $0.00K | $0.00K | $27.64K", Show ("ThisMonth"));
 		G.day = 3400;
 		Do ("click PRTab0", "set CEES 3");
 		Assert.Equal (new[] { 0, 3, 0 }, G.conventionsServices);
-		Assert.Equal ("PRPanel0: CEES Booth Budget - M1 Yearly | $262.50K", Show ("PRPanel0"));
+		Assert.Equal ("PRPanel0: CEES Booth Budget - M1 Yearly | $231.00K", Show ("PRPanel0"));
 	}
 
 	[Fact]
