@@ -249,6 +249,7 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 					stat2.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[1].text = TheProject.generatedPoints[1].ToString("N0");
 					stat2.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[2].text = TheProject.generatedPoints[2].ToString("N0");
 					stat2.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[3].text = TheProject.generatedPoints[3].ToString("N0");
+					Lines[4].text = spaceStaart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd + " $" + TheProject.refund.ToString("N0") + "K";
 					// Updates show only the required and generated point boxes plus the
 					// refund/penalty line.
 					Lines[0].transform.parent.gameObject.SetActive(false);

@@ -158,6 +158,9 @@ public class ProjectTests : GameTest
 		u.gameObject.SetActive (true);
 		u.gameObject.SetActive (false);
 		Assert.Equal (new[] { 16, 50, 50, 50 }, PM.teamProjects[0].requiredPoints);
+		Do ("click OpenProjects", "click ViewProject0");
+		Assert.Contains ("Refund: </smallcaps></b> $" + PM.teamProjects[0].refund + "K", Show ("AboutDetails"));
+		Do ("key Escape");
 		Do ("wait 32");
 		Assert.Equal (0, g.currentDLCReleased);
 	}
