@@ -31,7 +31,7 @@ public class AverageGameRatingChartHandler : MonoBehaviour
             WMG_List<Vector2> new_pointValues1 = new WMG_List<Vector2>();
             for (int i = 0; i < numTicks; i++)
             {
-                float temp = 0.01f;
+                float temp = 0.0f;
                 float temporaryTvGraph = 0.0f;
                 float temporaryTvGraph2 = 0.0f;
                 for (int j = 0; j < globs.completedVideoGames.Count; j++)

@@ -98,9 +98,8 @@ public class GameProfitChartManager : MonoBehaviour
             float.TryParse(fg15[i], out xsa);
             if (xsa < 0)
             {
-                // The parsed value keeps its own minus sign, so negatives read with two signs, for
-                // example -$-5K.
-                fg15[i] = "-$" + xsa.ToString("N0") + "K";
+                // The sign goes before the currency symbol, for example -$5K.
+                fg15[i] = "-$" + Mathf.Abs(xsa).ToString("N0") + "K";
             }
             else
             {

@@ -95,7 +95,7 @@ public class GameProfitChartManagerV2 : MonoBehaviour
                 float.TryParse(fg15[i], out xsa);
                 if (xsa < 0)
                 {
-                    fg15[i] = "-$" + xsa.ToString("N0") + "K";
+                    fg15[i] = "-$" + Mathf.Abs(xsa).ToString("N0") + "K";
                 }
                 else
                 {
