@@ -74,12 +74,13 @@ public class HelperTests : GameTest
 	[Fact]
 	public void LightmapConfigDuplicateCopiesArraysAndProbes ()
 	{
-		var night = new Quarivio.LightmapConfig { name = "Night", farLightmaps = new[] { new Texture2D () }, probesCoeff = new[] { new Quarivio.SH2 () } };
+		var night = new Quarivio.LightmapConfig { name = "Night", farLightmaps = new[] { new Texture2D () }, probesCoeff = new[] { new Quarivio.SH2 () }, lightmapCoords = new[] { new Quarivio.LightmapCoordinates { index = 2 } } };
 		var copy = night.Duplicate ();
 		Assert.Equal ("Night_copy", copy.name);
 		Assert.NotSame (night.farLightmaps, copy.farLightmaps);
 		Assert.Same (night.farLightmaps[0], copy.farLightmaps[0]);
 		Assert.NotSame (night.probesCoeff[0].coefficients, copy.probesCoeff[0].coefficients);
+		Assert.Equal (2, Assert.Single (copy.lightmapCoords).index);
 	}
 
 	[Fact]

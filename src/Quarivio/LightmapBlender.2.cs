@@ -58,6 +58,7 @@ public class LightmapConfig
         reflectionProbesBakedTextures = new Cubemap[0];
         objectsToDisable = new Renderer[0];
         objectsToEnable = new Renderer[0];
+        lightmapCoords = new LightmapCoordinates[0];
     }
 
     /// <summary>
@@ -81,6 +82,7 @@ public class LightmapConfig
         copy.objectsToDisable = new System.Collections.Generic.List<Renderer>(objectsToDisable).ToArray();
         copy.reflectionProbes = new System.Collections.Generic.List<ReflectionProbe>(reflectionProbes).ToArray();
         copy.reflectionProbesBakedTextures = new System.Collections.Generic.List<Cubemap>(reflectionProbesBakedTextures).ToArray();
+        copy.lightmapCoords = new System.Collections.Generic.List<LightmapCoordinates>(lightmapCoords).ToArray();
 
         // Each coefficient set goes through SH2.Duplicate rather than sharing the array.
         copy.probesCoeff = new SH2[probesCoeff.Length];
