@@ -100,5 +100,8 @@ public class MainMenuTests : GameTest
 		Assert.Equal (("French", "fr"), (LocalizationManager.CurrentLanguage, LocalizationManager.CurrentLanguageCode));
 		Do ("click LanguageEnglish", "click NewGame");
 		Assert.Equal ("NewGameForm: Studio Name | Player Name", Show ("NewGameForm"));
+		Do ("click BackFromNewGame", "set ShowLanguageDemo true", "wait 3.1");
+		Assert.Equal ("French", LocalizationManager.CurrentLanguage);
+		Do ("set ShowLanguageDemo false", "click LanguageEnglish");
 	}
 }

@@ -39,11 +39,12 @@ public static class MainMenuScene
 		music.clips = new[] { new AudioClip { name = "Track1", length = 150 }, new AudioClip { name = "Track2", length = 150 }, new AudioClip { name = "Track3", length = 150 } };
 	}
 
-	/// <summary>The language buttons of each kind the game holds; ToggleLanguage runs by itself.</summary>
+	/// <summary>The language buttons of each kind the game holds; ToggleLanguage, which switches to the next
+	/// language every 3 s, starts hidden and runs once its ShowLanguageDemo toggle turns it on.</summary>
 	static void Languages (GameObject main)
 	{
 		GameObject langs = Go ("Languages", main);
-		langs.AddComponent<ToggleLanguage> ();
+		Toggle ("ShowLanguageDemo", langs, null, Go<ToggleLanguage> ("LanguageDemo", langs, false).gameObject, "SetActive");
 		tk2dChangeLanguage tk = langs.AddComponent<tk2dChangeLanguage> ();
 		foreach (string language in new[] { "English", "French", "Spanish" })
 		{

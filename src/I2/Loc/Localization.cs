@@ -47,6 +47,7 @@ namespace I2.Loc
             int idx = Languages.IndexOf(LocalizationManager.CurrentLanguage);
             if (idx < 0) idx = 0;
             else idx = ++idx % Languages.Count;
+            LocalizationManager.CurrentLanguage = Languages[idx];
 
             Invoke("test", 3);
         }
