@@ -90,6 +90,10 @@ public class EmployeeWorkManager : MonoBehaviour
             }
             if (good)
             {
+                if (!globs.EmployeeData[pos].placedinchair)
+                {
+                    checkpeople();
+                }
                 globs.EmployeeData[pos].av.doapexstuff();
 
                 if (globs.EmployeeData[pos].isaway == true)//if employee is away
@@ -150,10 +154,6 @@ public class EmployeeWorkManager : MonoBehaviour
                     // howmanypercycle tasks in a frame.
                     for(int tgkhnr=0; tgkhnr<howmanypercycle; tgkhnr++)
                     {
-                        if (!globs.EmployeeData[pos].placedinchair)
-                        {
-                            checkpeople();
-                        }
                         if (ProjectManager.me.teamWorking[globs.EmployeeData[pos].team])
                         {
 

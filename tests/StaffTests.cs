@@ -74,6 +74,15 @@ public class StaffTests : GameTest
 	}
 
 	[Fact]
+	public void ANewHireSentTrainingBeforeTheWorkLoopReachesThemIsSeated ()
+	{
+		NewGame ("click OpenStaff");
+		for (int i = 0; i < 9; i++) Do ("click HireTab", "click HireEmployee");
+		Do ("wait 1", "click HireTab", "click HireEmployee", "click Page2", "click TrainEmployee", "click TrainStat0", "click Course0", "wait 1");
+		Assert.Equal ("Desk0_10: " + G.EmployeeData[10].name + " | Training", Show ("Desk0_10"));
+	}
+
+	[Fact]
 	public void TrainingCostsAndCapsStats ()
 	{
 		NewGame ();
