@@ -381,18 +381,18 @@ public class EmployeeWorkManager : MonoBehaviour
 
                 
             }
-        }
 
 
 
-        // pos can be past the end if employees left during this frame; wrap before the next step.
-        if (pos >= globs.EmployeeData.Count)
-        {
-            pos = 0;
-        }
-        else
-        {
-            pos = (pos + 1) % (globs.EmployeeData.Count );
+            // pos can be past the end if employees left during this frame; wrap before the next step.
+            if (pos >= globs.EmployeeData.Count)
+            {
+                pos = 0;
+            }
+            else
+            {
+                pos = (pos + 1) % (globs.EmployeeData.Count );
+            }
         }
     }
 }

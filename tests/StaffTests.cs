@@ -131,6 +131,19 @@ public class StaffTests : GameTest
 	}
 
 	[Fact]
+	public void EachFrameWorksForSeveralEmployees ()
+	{
+		NewGame ("click OpenStaff");
+		for (int i = 0; i < 19; i++) Do ("click HireTab", "click HireEmployee");
+		foreach (EmployeeData e in G.EmployeeData) e.stats = new[] { 1f, 1f, 1f, 1f, 0, 0, 0, 0 };
+		Project p = new Project { type = 1, name = "Port", supportlevel = 99, requiredPoints = { [0] = 999, [1] = 999, [2] = 999, [3] = 999 } };
+		ProjectManager.me.team1Queue.Enqueue (p);
+		Do ("wait 10");
+		// 20 workers with 0.385 s tasks: one visit a second each gives 200 points, two give 400.
+		Assert.True (p.generatedPoints.Sum () > 300, p.generatedPoints.Sum () + " points");
+	}
+
+	[Fact]
 	public void IdleWorkersWalkToTheLoungeAndBack ()
 	{
 		NewGame ();
