@@ -298,9 +298,8 @@ public class TrainPanelHandler : MonoBehaviour
 		}
 
 		globs.EmployeeData[empnum].isaway = true;
-		// The away time is looked up in TrainTime by stat index, not from certifytime. So the
-		// length shown on the button and the length applied can differ.
-		globs.EmployeeData[empnum].awayuntil = Mathf.RoundToInt(globs.day + TrainTime[num]);
+		// The away time is certifytime, the length shown on the button.
+		globs.EmployeeData[empnum].awayuntil = Mathf.RoundToInt(globs.day + certifytime);
 		globs.EmployeeData[empnum].certifiying = true;
 		globs.EmployeeData[empnum].startaway = globs.day;
 

@@ -114,6 +114,7 @@ public class StaffTests : GameTest
 		Do ("click AttemptCertify");
 		Assert.Equal (passes, Boss.badges[3]);
 		Assert.Equal (200, G.money);
+		Assert.Equal (14, Boss.awayuntil - Boss.startaway);
 	}
 
 	[Fact]

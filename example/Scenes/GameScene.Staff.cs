@@ -156,7 +156,6 @@ public static partial class GameScene
 		exam.pm = tabs;
 		exam.certifycost = 100;
 		exam.certifytime = 14;
-		exam.TrainTime = new float[] { 14, 14, 14, 14 };
 		exam.TrainTypes = new[] { Label ("CertifyText", Button ("AttemptCertify", exam.gameObject, exam, "ConfirmCertify", 0).gameObject) };
 	}
 
