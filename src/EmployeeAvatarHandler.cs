@@ -274,14 +274,11 @@ public class EmployeeAvatarHandler : MonoBehaviour, IHandleMessage<UnitNavigatio
                     anim.SetFloat("Speed", 0);
                     print(message);
                     print("STUCK HELP " + gameObject.name);
-                    // Any failure releases the spot. On the way out the worker stays standing with
-                    // inroute still set; on the way back it is seated at once.
+                    // Any failure releases the spot and seats the worker at once, on the way out
+                    // as on the way back.
                     mycurrentpoint.arrived = false;
                     mycurrentpoint.occupied = false;
-                    if (intention != 1)
-                    {
-                        resetseat();
-                    }
+                    resetseat();
                     
                     break;
                 }
