@@ -27,8 +27,8 @@ public class locationnavigator : MonoBehaviour
 		// index.
 		br = transform.parent.parent.gameObject.GetComponent<buildingReferences>();
 		me = this;
-		reload();
 		currentlocation = 0;
+		reload();
 		curloc = currentlocation;
 		 
 	}
