@@ -214,18 +214,18 @@ public class EmployeeWorkManager : MonoBehaviour
 
 
 
-                                    // Only the first owned research of 5, 6, 7 counts, so checks
-                                    // run in that order.
+                                    // The last owned research of 5, 6, 7 counts, so the fastest
+                                    // owned one sets np.
                                     np = 0;
                                     if (globs.researchstatus[5])
                                     {
                                         np = 1;
                                     }
-                                    else if (globs.researchstatus[6])
+                                    if (globs.researchstatus[6])
                                     {
                                         np = 2;
                                     }
-                                    else if (globs.researchstatus[7])
+                                    if (globs.researchstatus[7])
                                     {
                                         np = 3;
                                     }
@@ -331,11 +331,11 @@ public class EmployeeWorkManager : MonoBehaviour
                                     {
                                         np = 1;
                                     }
-                                    else if (globs.researchstatus[6])
+                                    if (globs.researchstatus[6])
                                     {
                                         np = 2;
                                     }
-                                    else if (globs.researchstatus[7])
+                                    if (globs.researchstatus[7])
                                     {
                                         np = 3;
                                     }

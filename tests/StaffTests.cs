@@ -145,6 +145,21 @@ public class StaffTests : GameTest
 	}
 
 	[Fact]
+	public void CrunchToolsSpeedsWorkOnTopOfTaskTracking ()
+	{
+		NewGame ();
+		G.money = 1000;
+		Boss.stats = new[] { .5f, .5f, .5f, .5f, 0, 0, 0, 0 };
+		Project p = new Project { type = 1, name = "Port", supportlevel = 99, requiredPoints = { [2] = 999 } };
+		ProjectManager.me.team1Queue.Enqueue (p);
+		Do ("click OpenResearch", "click ResearchTab1", "click ResearchRow#2", "click CloseResearchWindow", "wait 20");
+		int before = p.generatedPoints.Sum ();
+		Do ("click OpenResearch", "click ResearchTab1", "click ResearchRow#3", "click CloseResearchWindow", "wait 20");
+		Assert.True (G.researchstatus[5] && G.researchstatus[7]);
+		Assert.True (p.generatedPoints.Sum () - before > before * 1.15, before + " then " + p.generatedPoints.Sum ());
+	}
+
+	[Fact]
 	public void IdleWorkersWalkToTheLoungeAndBack ()
 	{
 		NewGame ();
