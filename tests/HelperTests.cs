@@ -1,4 +1,4 @@
-// The small helpers and asset pieces (J8, J33, J34) through the example's scenes.
+// The small helpers and asset pieces through the example's scenes.
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

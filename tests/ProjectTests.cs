@@ -20,7 +20,7 @@ public class ProjectTests : GameTest
 		"click Platforms", "click PickPlatform", "click BackToGame", "click Engines", "click PickEngine" };
 
 	[Fact]
-	public void J17_ACreatedGameIsQueuedWorkedOnAndFinishedWithASaleBox ()
+	public void ACreatedGameIsQueuedWorkedOnAndFinishedWithASaleBox ()
 	{
 		NewGame ();
 		Do (Game ("CreateGame", "Star Quest"));
@@ -42,7 +42,7 @@ public class ProjectTests : GameTest
 	[Theory]
 	[InlineData (new[] { 5, 5, 5, 5 }, new[] { 10, 0, 0, 10 }, "Contract complete")]
 	[InlineData (new[] { 9, 9, 0, 0 }, new[] { 5, 5, 5, 5 }, "Contract failed")]
-	public void J18_AContractPaysWhenItsTotalPointsReachTheTotalRequired (int[] made, int[] needed, string news)
+	public void AContractPaysWhenItsTotalPointsReachTheTotalRequired (int[] made, int[] needed, string news)
 	{
 		NewGame ();
 		PM.teamProjects[0] = new Project { type = 1, name = "Job", reward = 40, generatedPoints = made, requiredPoints = needed };
@@ -54,7 +54,7 @@ public class ProjectTests : GameTest
 	}
 
 	[Fact]
-	public void J22_AnAcceptedContractIsWorkedOnAndPaid ()
+	public void AnAcceptedContractIsWorkedOnAndPaid ()
 	{
 		NewGame ();
 		Do ("click OpenContracts", "click NextContract", "click AcceptContract");
@@ -81,7 +81,7 @@ public class ProjectTests : GameTest
 	}
 
 	[Fact]
-	public void J23_TheTeamBuildsAnEngineAndAConsole ()
+	public void TheTeamBuildsAnEngineAndAConsole ()
 	{
 		NewGame ();
 		Do ("click OpenConsoleCreator", "click PickTeam1", "click StartProject", "click CloseConsoleCreator");
@@ -101,7 +101,7 @@ public class ProjectTests : GameTest
 	[InlineData (2, 4, 6, 8, 6)]
 	[InlineData (2, 10, 10, 11, 10)]
 	[InlineData (3, 1, 2, 2, 2)]
-	public void J23_EnginesAndConsolesGetTheRoundedAverageOfTheirThreeLevels (int type, int a, int b, int c, int level)
+	public void EnginesAndConsolesGetTheRoundedAverageOfTheirThreeLevels (int type, int a, int b, int c, int level)
 	{
 		NewGame ();
 		PM.teamProjects[0] = new Project { type = type, techlevels = new[] { a, b, c, -1 } };
@@ -110,7 +110,7 @@ public class ProjectTests : GameTest
 	}
 
 	[Fact]
-	public void J25_TeamsWorkTheirQueueInOrderAndCancellingRefundsOrCharges ()
+	public void TeamsWorkTheirQueueInOrderAndCancellingRefundsOrCharges ()
 	{
 		NewGame ();
 		Do ("click Pause", "click OpenEngineCreator");
@@ -136,7 +136,7 @@ public class ProjectTests : GameTest
 	}
 
 	[Fact]
-	public void J24_AnOnlineGameUpdateIsWorkedOnAndRaisesTheReleasedDLC ()
+	public void AnOnlineGameUpdateIsWorkedOnAndRaisesTheReleasedDLC ()
 	{
 		NewGame ();
 		Do (Game ("CreateGame", "Realm"));

@@ -1,4 +1,4 @@
-// Game scene, small helpers and asset pieces (J33, J34): no screen of this game holds them, so they
+// Game scene, small helpers and asset pieces: no screen of this game holds them, so they
 // sit under "Demos". The immediate-mode demos start hidden; their Show<name> toggle turns each on.
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Staff and offices (J12-J16): the office buildings with a desk and avatar per chair, the
+// Staff and offices: the office buildings with a desk and avatar per chair, the
 // location bar, and the staff window (staff list, hiring, team view, training, certification).
 using Apex.Steering;
 using TMPro;
