@@ -152,7 +152,7 @@ public class EmployeeWorkManager : MonoBehaviour
 
                     // Inner repeat works on the same employee pos, so one person can finish up to
                     // howmanypercycle tasks in a frame.
-                    for(int tgkhnr=0; tgkhnr<howmanypercycle; tgkhnr++)
+                    for(int rep=0; rep<howmanypercycle; rep++)
                     {
                         if (ProjectManager.me.teamWorking[globs.EmployeeData[pos].team])
                         {
@@ -178,31 +178,31 @@ public class EmployeeWorkManager : MonoBehaviour
                                         globs.EmployeeData[pos].av.CreateBubble(globs.EmployeeData[pos].statbeingcreated);
                                     }
                                     Project p = ProjectManager.me.teamProjects[globs.EmployeeData[pos].team];
-                                    int iigyj = Random.Range(0, 100);
+                                    int roll = Random.Range(0, 100);
                                     // Chance of rolling stat 0 is 1 in N: 1/17 normally, 1/10 with
                                     // badge 4, each 3 lower with research 4 (1/14 or 1/7).
-                                    int iigygkm = 20;
+                                    int techchance = 20;
                                     if (globs.EmployeeData[pos].badges[4] == true)
                                     {
-                                        iigygkm = 10;
+                                        techchance = 10;
                                     }
                                     else
                                     {
-                                        iigygkm = 17;
+                                        techchance = 17;
                                     }
                                     if(globs.researchstatus[4])
                                     {
-                                        iigygkm -= 3;
+                                        techchance -= 3;
                                     }
-                                    if (Random.Range(0, iigygkm) == 0)
+                                    if (Random.Range(0, techchance) == 0)
                                     {
                                         globs.EmployeeData[pos].statbeingcreated = 0;
                                     }
-                                    else if (iigyj <= p.barvalues[0]*100)
+                                    else if (roll <= p.barvalues[0]*100)
                                     {
                                         globs.EmployeeData[pos].statbeingcreated = 1;
                                     }
-                                    else if (iigyj <= (p.barvalues[1]+p.barvalues[0])*100)
+                                    else if (roll <= (p.barvalues[1]+p.barvalues[0])*100)
                                     {
                                         globs.EmployeeData[pos].statbeingcreated = 2;
                                     }
@@ -244,14 +244,14 @@ public class EmployeeWorkManager : MonoBehaviour
                                     // worker; stat 0.05 gives 0.385/0.05 = 7.7 s.
                                     globs.EmployeeData[pos].endtasktime = Time.timeSinceLevelLoad + researchmod[np]* Mathf.Min((ut / globs.EmployeeData[pos].stats[globs.EmployeeData[pos].statbeingcreated]), 8);
                                     globs.EmployeeData[pos].starttasktime = Time.timeSinceLevelLoad;
-                                    int tgkj1 = 20;
+                                    int practicechance = 20;
                                     if(globs.researchstatus[0])
                                     {
-                                        tgkj1 = 14;
+                                        practicechance = 14;
                                     }
                                     // Practice: a 1 in 20 chance (1 in 14 with research 0) to
                                     // raise the used stat by 0.003, capped at 1.
-                                    if(Random.Range(0,tgkj1)==0)
+                                    if(Random.Range(0,practicechance)==0)
                                     {
                                         globs.EmployeeData[pos].stats[globs.EmployeeData[pos].statbeingcreated]=Mathf.Min(1, globs.EmployeeData[pos].stats[globs.EmployeeData[pos].statbeingcreated] + 0.003f);
                                     }
@@ -277,40 +277,40 @@ public class EmployeeWorkManager : MonoBehaviour
                                     Project p = ProjectManager.me.teamProjects[globs.EmployeeData[pos].team];
                                     // Starts at a random stat and walks forward up to four others
                                     // to find one still short of its required points.
-                                    int iigyjgg = Random.Range(0, 4);
-                                    if (p.requiredPoints[iigyjgg] - p.generatedPoints[iigyjgg] > 0)
+                                    int stat = Random.Range(0, 4);
+                                    if (p.requiredPoints[stat] - p.generatedPoints[stat] > 0)
                                     {
-                                        globs.EmployeeData[pos].statbeingcreated = iigyjgg;
+                                        globs.EmployeeData[pos].statbeingcreated = stat;
                                     }
                                     else
                                     {
 
-                                        iigyjgg = (iigyjgg + 1) % 4;
-                                        if (p.requiredPoints[iigyjgg] - p.generatedPoints[iigyjgg] > 0)
+                                        stat = (stat + 1) % 4;
+                                        if (p.requiredPoints[stat] - p.generatedPoints[stat] > 0)
                                         {
-                                            globs.EmployeeData[pos].statbeingcreated = iigyjgg;
+                                            globs.EmployeeData[pos].statbeingcreated = stat;
                                         }
                                         else
                                         {
-                                            iigyjgg = (iigyjgg + 1) % 4;
-                                            if (p.requiredPoints[iigyjgg] - p.generatedPoints[iigyjgg] > 0)
+                                            stat = (stat + 1) % 4;
+                                            if (p.requiredPoints[stat] - p.generatedPoints[stat] > 0)
                                             {
-                                                globs.EmployeeData[pos].statbeingcreated = iigyjgg;
+                                                globs.EmployeeData[pos].statbeingcreated = stat;
                                             }
                                             else
                                             {
 
-                                                iigyjgg = (iigyjgg + 1) % 4;
-                                                if (p.requiredPoints[iigyjgg] - p.generatedPoints[iigyjgg] > 0)
+                                                stat = (stat + 1) % 4;
+                                                if (p.requiredPoints[stat] - p.generatedPoints[stat] > 0)
                                                 {
-                                                    globs.EmployeeData[pos].statbeingcreated = iigyjgg;
+                                                    globs.EmployeeData[pos].statbeingcreated = stat;
                                                 }
                                                 else
                                                 {
-                                                    iigyjgg = (iigyjgg + 1) % 4;
-                                                    if (p.requiredPoints[iigyjgg] - p.generatedPoints[iigyjgg] > 0)
+                                                    stat = (stat + 1) % 4;
+                                                    if (p.requiredPoints[stat] - p.generatedPoints[stat] > 0)
                                                     {
-                                                        globs.EmployeeData[pos].statbeingcreated = iigyjgg;
+                                                        globs.EmployeeData[pos].statbeingcreated = stat;
                                                     }
                                                     else
                                                     {
@@ -349,12 +349,12 @@ public class EmployeeWorkManager : MonoBehaviour
                                     }
                                     globs.EmployeeData[pos].endtasktime = Time.timeSinceLevelLoad + researchmod[np] * Mathf.Min((ut / globs.EmployeeData[pos].stats[globs.EmployeeData[pos].statbeingcreated]), 8);
                                     globs.EmployeeData[pos].starttasktime = Time.timeSinceLevelLoad;
-                                    int tgkj1 = 20;
+                                    int practicechance = 20;
                                     if (globs.researchstatus[0])
                                     {
-                                        tgkj1 = 14;
+                                        practicechance = 14;
                                     }
-                                    if (Random.Range(0, tgkj1) == 0)
+                                    if (Random.Range(0, practicechance) == 0)
                                     {
                                         globs.EmployeeData[pos].stats[globs.EmployeeData[pos].statbeingcreated] = Mathf.Min(1, globs.EmployeeData[pos].stats[globs.EmployeeData[pos].statbeingcreated] + 0.003f);
                                     }
