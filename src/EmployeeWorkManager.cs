@@ -67,7 +67,7 @@ public class EmployeeWorkManager : MonoBehaviour
                 globs.EmployeeData[i].pic = pics[globs.EmployeeData[i].characterModel];
                 globs.EmployeeData[i].placedinchair = true;
                 globs.EmployeeData[i].av = locs[globs.EmployeeData[i].location, globs.EmployeeData[i].chair];
-                globs.EmployeeData[i].av.reset(globs.EmployeeData[i].name, (int)globs.EmployeeData[i].characterModel);
+                globs.EmployeeData[i].av.reset(globs.EmployeeData[i].name, globs.EmployeeData[i].characterModel);
                 globs.EmployeeData[i].av.gameObject.SetActive(true);
             }
         }
@@ -109,8 +109,8 @@ public class EmployeeWorkManager : MonoBehaviour
                     globs.EmployeeData[pos].av.trainobj.SetActive(true);
                     // Progress from start day to return day; 0 at start, 1 on the return day. If
                     // awayuntil equals startaway this divides by zero.
-                    globs.EmployeeData[pos].av.trainingslider.value = ((float)globs.day - (float)globs.EmployeeData[pos].startaway) /
-                                                                      ((float)globs.EmployeeData[pos].awayuntil - (float)globs.EmployeeData[pos].startaway);
+                    globs.EmployeeData[pos].av.trainingslider.value = ((float)globs.day - globs.EmployeeData[pos].startaway) /
+                                                                      ((float)globs.EmployeeData[pos].awayuntil - globs.EmployeeData[pos].startaway);
                     // The small margin above 1 tolerates float error so a finished stint is not
                     // missed.
                     if (globs.EmployeeData[pos].awayuntil < globs.day || globs.EmployeeData[pos].av.trainingslider.value > 1.0005f)
