@@ -68,7 +68,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
     /// It also writes back any secondary genre or theme that was replaced.
     /// </summary>
     public static void reviewGame(Project t) {
-        bool babplatformlevels = false;
+        bool badplatformlevels = false;
         bool hmlevels = false;
         bool hmrange = false;
         bool badengine = false;
@@ -128,7 +128,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
         }else {
             int techdiff = highesttech - t.TechLevel;
             highesttech = Mathf.Min(4, highesttech);
-            babplatformlevels = true;
+            badplatformlevels = true;
             for(int i = 0; i < t.reviewScores.Length; i++) {
                 t.reviewScores[i] -= (highesttech * 0.25f);
             }
@@ -269,7 +269,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
 
 
         int numofusedgenres = 0;
-        int numofusedthemes = 0;
+        int numofusedsecondgenres = 0;
         // Runs backwards so that RemoveAt does not skip entries. genresused and whengenreused are
         // parallel lists and must be removed from together.
         for(int i = globs.genresused.Count-1; i >= 0; i--) {
@@ -285,12 +285,12 @@ public class ReleasedProjectHandler : MonoBehaviour {
                 numofusedgenres++;
             }
             if(t.genres[1] == globs.genresused[i]) {
-                numofusedthemes++;
+                numofusedsecondgenres++;
             }
         }
         // Matches on the primary and secondary genre are combined. Five or more sets the reuse
         // flag.
-        numofusedgenres += numofusedthemes;
+        numofusedgenres += numofusedsecondgenres;
         resuedgenretoomuch = false;
 
         if(numofusedgenres >= 5) {
@@ -352,10 +352,10 @@ public class ReleasedProjectHandler : MonoBehaviour {
         bool[] unlikelyplatforms = new bool[3];
         bool[] offtheratingsystem = new bool[3];
 
-        bool badengine2 = false;
+        bool goodengine = false;
 
         if(globs.completedGameEngines[t.gameEngine].TechLevel - t.TechLevel >= 0) {
-            badengine2 = true;
+            goodengine = true;
         }
 
 
@@ -425,7 +425,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
                 if (!techbreakeract) {
                     modifiedpricetolerances[i] = modifiedpricetolerances[i] - 0.25f;
                 }
-                if (!badengine2) {
+                if (!goodengine) {
                     modifiedpricetolerances[i] = modifiedpricetolerances[i] - 0.3f;
                 }
                 // The 0.05 floor is applied before the mixed-level bonus, so the +0.10 always
@@ -503,7 +503,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
 
             switch (mention) {
                 case 0:
-                    if (!badengine2){
+                    if (!goodengine){
                         t.reviewtext[UnityEngine.Random.Range(0,6)] = "revbadengine";
                     }
                     break;
@@ -542,8 +542,8 @@ public class ReleasedProjectHandler : MonoBehaviour {
 
         //Backed by Publisher
         if (t.isBackedByPublisher) {
-            bool bad1 = false;
-            bool bad2 = false;
+            bool badrating = false;
+            bool badtech = false;
             float tavg = 0f;
             for(int i = 0; i < 6; i++) {
                 tavg += t.reviewScores[i];
@@ -551,27 +551,27 @@ public class ReleasedProjectHandler : MonoBehaviour {
             tavg = tavg / 6f;
             // The average is taken from the final adjusted scores.
             if(tavg < t.publisherMinRating) {
-                bad1 = true;
+                badrating = true;
             }
             if(t.TechLevel < t.publisherRequiredPrice || globs.completedGameEngines[t.gameEngine].TechLevel < t.publisherRequiredPrice) {
-                bad2 = true;
+                badtech = true;
             }
 
-            if(bad1 || bad2) {
+            if(badrating || badtech) {
                 // The penalty is charged once even when both conditions fail. The message chosen
                 // below depends on which conditions failed.
                 globs.expenseothertype(t.publisherPenalty, 1);
             }
 
-            if (bad2) {
-                if (bad1) {
+            if (badtech) {
+                if (badrating) {
                     __MessageHandler.NewMessage(null, I2.Loc.LocalizationManager.GetTermTranslation("badpubboth"), true);
                 }
                 else {
                     __MessageHandler.NewMessage(null, I2.Loc.LocalizationManager.GetTermTranslation("badpubtech"), true);
                 }
             }
-            else if (bad1) {
+            else if (badrating) {
                 __MessageHandler.NewMessage(null, I2.Loc.LocalizationManager.GetTermTranslation("badpubrating"), true);
             }
 
