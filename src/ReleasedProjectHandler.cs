@@ -184,11 +184,11 @@ public class ReleasedProjectHandler : MonoBehaviour {
                 t.reviewScores[i] += 1f;
             }else {
                 t.reviewScores[i] -= 1.35f;
-                t.reviewScores[i] += (float)statsadded / (float)statreqs[Mathf.Max(0, t.TechLevel - 1)];
+                t.reviewScores[i] += (float)statsadded / statreqs[Mathf.Max(0, t.TechLevel - 1)];
             }
             if(t.generatedPoints[0] < techreqs[Mathf.Max(0, t.TechLevel - 1)]) {
                 t.reviewScores[i] -= 2.25f;
-                t.reviewScores[i] += ((float)t.generatedPoints[0] / (float)techreqs[Mathf.Max(0, t.TechLevel - 1)])*2f;
+                t.reviewScores[i] += ((float)t.generatedPoints[0] / techreqs[Mathf.Max(0, t.TechLevel - 1)])*2f;
             }
 
         }
@@ -205,15 +205,15 @@ public class ReleasedProjectHandler : MonoBehaviour {
                 // For a target of 40, a share of 35–45 gives +0.75 and 31–49 gives +0.3. If
                 // totalstats is 0 the share is NaN, every comparison fails, and each stat gives
                 // -0.15.
-                if(((float)t.generatedPoints[j + 1] / (float)totalstats*100f) >= staticglobs.statdist[t.genres[0], j] -5
-                    && ((float)t.generatedPoints[j + 1] / (float)totalstats * 100f) <= staticglobs.statdist[t.genres[0], j] +5) {
+                if(((float)t.generatedPoints[j + 1] / totalstats*100f) >= staticglobs.statdist[t.genres[0], j] -5
+                    && ((float)t.generatedPoints[j + 1] / totalstats * 100f) <= staticglobs.statdist[t.genres[0], j] +5) {
                     t.reviewScores[i] += 0.75f;
                     numofrightchecks++;
                     numofrightgenres++;
                     continue;
                 }
-                if (((float)t.generatedPoints[j + 1] / (float)totalstats * 100f) >= staticglobs.statdist[t.genres[0], j] - 9
-                    && ((float)t.generatedPoints[j + 1] / (float)totalstats * 100f) <= staticglobs.statdist[t.genres[0], j] + 9) {
+                if (((float)t.generatedPoints[j + 1] / totalstats * 100f) >= staticglobs.statdist[t.genres[0], j] - 9
+                    && ((float)t.generatedPoints[j + 1] / totalstats * 100f) <= staticglobs.statdist[t.genres[0], j] + 9) {
                     t.reviewScores[i] += 0.3f;
                 }else {
                     t.reviewScores[i] -= 0.15f;
@@ -234,7 +234,7 @@ public class ReleasedProjectHandler : MonoBehaviour {
             if(t.generatedPoints[0] >= techreqs[Mathf.Max(0, t.TechLevel - 1)]) {
                 t.reviewScores[i] += 1.25f;
             }else {
-                t.reviewScores[i] += (float)t.generatedPoints[0] / (float)techreqs[Mathf.Max(0, t.TechLevel - 1)] / 3f;
+                t.reviewScores[i] += (float)t.generatedPoints[0] / techreqs[Mathf.Max(0, t.TechLevel - 1)] / 3f;
             }
 
 
