@@ -1149,13 +1149,13 @@ public class SaleBoxManager : MonoBehaviour
 							
 							
 							
-							float tempmon = Mathf.FloorToInt( (globs.day - _proj.startDate)/336);
+							float tempyear = Mathf.FloorToInt( (globs.day - _proj.startDate)/336);
 							
 							float multitemp = 1;
 							
 							// From year 7 the multiplier is negative, so the price terms start
 							// taking units away.
-							switch((int)tempmon)
+							switch((int)tempyear)
 							{
 							case(1):
 								multitemp =1.2f;
