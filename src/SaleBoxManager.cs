@@ -127,7 +127,7 @@ public class SaleBoxManager : MonoBehaviour
 						
 						// TechLevel must be 1..10 to index techreqs. Example: 40 points at level 2
 						// gives 40/50 = 0.8, and the value is capped at 1.
-						techmod = Mathf.Min(1,(float)_proj.generatedPoints[0]/(float)techreqs[_proj.TechLevel-1]);
+						techmod = Mathf.Min(1,(float)_proj.generatedPoints[0]/techreqs[_proj.TechLevel-1]);
 						
 						// Random floor of 0.26..0.425 so a low-tech game still earns something.
 						techmod = Mathf.Max(Random.Range(0.26f,0.425f),techmod);
@@ -577,7 +577,7 @@ public class SaleBoxManager : MonoBehaviour
 							
 							tempgrade/=100;
 							
-							techmod = Mathf.Min(1,(float)_proj.generatedPoints[0]/(float)techreqs[_proj.TechLevel-1]);
+							techmod = Mathf.Min(1,(float)_proj.generatedPoints[0]/techreqs[_proj.TechLevel-1]);
 							
 							//setup the prices
 							for (int j = 0;j < 3;j++)
