@@ -130,13 +130,13 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 		// Hidden by default. Only the engine and hardware cases turn it back on, so games and
 		// contracts never show tech levels.
 		techblock.SetActive(false);
-		string spaceStaart = "<smallcaps><b>";
+		string spaceStart = "<smallcaps><b>";
 		string spaceEnd = "</smallcaps></b>";
 		// For Japanese, Chinese and Korean, the small-caps and bold label wrapper is swapped for a
 		// 100% size tag, so labels render at normal size with no styling.
 		if (LocalizationManager.CurrentLanguageCode == LocalizationManager.GetLanguageCode("Japanese") || LocalizationManager.CurrentLanguageCode == LocalizationManager.GetLanguageCode("Chinese") || LocalizationManager.CurrentLanguageCode == LocalizationManager.GetLanguageCode("Korean"))
 		{
-			spaceStaart = "<size=100%>";
+			spaceStart = "<size=100%>";
 			spaceEnd = "</size>";
 		}
 		switch (TheProject.type)
@@ -159,7 +159,7 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				// it is listed once.
 				if (TheProject.genres[1] >= 0 && TheProject.genres[0] >= 0)
 				{
-					Lines[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Genres") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[0]]);
+					Lines[0].text = spaceStart + LocalizationManager.GetTermTranslation("Genres") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[0]]);
 					if (TheProject.genres[0] != TheProject.genres[1])
 					{
 						Lines[0].text += "/" + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[1]]);
@@ -167,17 +167,17 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				}
 				else if (TheProject.genres[1] < 0)
 				{
-					Lines[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Genres") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[0]]);
+					Lines[0].text = spaceStart + LocalizationManager.GetTermTranslation("Genres") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[0]]);
 				}
 				else
 				{
-					Lines[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Genres") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[1]]);
+					Lines[0].text = spaceStart + LocalizationManager.GetTermTranslation("Genres") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.genres[TheProject.genres[1]]);
 				}
 				// Themes follow the same rules as genres: a negative index means an empty slot,
 				// and a duplicate is listed once.
 				if (TheProject.themes[1] >= 0 && TheProject.themes[0] >= 0)
 				{
-					Lines[1].text = spaceStaart + LocalizationManager.GetTermTranslation("Themes") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[0]]);
+					Lines[1].text = spaceStart + LocalizationManager.GetTermTranslation("Themes") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[0]]);
 					if (TheProject.themes[0] != TheProject.themes[1])
 					{
 						Lines[1].text += "/" + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[1]]);
@@ -186,33 +186,33 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				}
 				else if (TheProject.themes[1] < 0)
 				{
-					Lines[1].text = spaceStaart + LocalizationManager.GetTermTranslation("Themes") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[0]]);
+					Lines[1].text = spaceStart + LocalizationManager.GetTermTranslation("Themes") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[0]]);
 				}
 				else
 				{
-					Lines[1].text = spaceStaart + LocalizationManager.GetTermTranslation("Themes") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[1]]);
+					Lines[1].text = spaceStart + LocalizationManager.GetTermTranslation("Themes") + ": " + spaceEnd + LocalizationManager.GetTermTranslation(staticglobs.themes[TheProject.themes[1]]);
 				}
 				// Platforms index into completedHardware. The third name is shown only when the
 				// first two are also set, and the last branch assumes slot 0 is set.
 				if (TheProject.platforms[0] >= 0 && TheProject.platforms[1] >= 0 && TheProject.platforms[2] >= 0)
 				{
-					Lines[2].text = spaceStaart + LocalizationManager.GetTermTranslation("Hardware") + ": " + spaceEnd + globs.completedHardware[TheProject.platforms[0]].name + "/" + globs.completedHardware[TheProject.platforms[1]].name + "/" + globs.completedHardware[TheProject.platforms[2]].name;
+					Lines[2].text = spaceStart + LocalizationManager.GetTermTranslation("Hardware") + ": " + spaceEnd + globs.completedHardware[TheProject.platforms[0]].name + "/" + globs.completedHardware[TheProject.platforms[1]].name + "/" + globs.completedHardware[TheProject.platforms[2]].name;
 				}
 				else if(TheProject.platforms[0] >= 0 && TheProject.platforms[1] >= 0)
 				{
-					Lines[2].text = spaceStaart + LocalizationManager.GetTermTranslation("Hardware") + ": " + spaceEnd + globs.completedHardware[TheProject.platforms[0]].name + "/" + globs.completedHardware[TheProject.platforms[1]].name;
+					Lines[2].text = spaceStart + LocalizationManager.GetTermTranslation("Hardware") + ": " + spaceEnd + globs.completedHardware[TheProject.platforms[0]].name + "/" + globs.completedHardware[TheProject.platforms[1]].name;
 				}
 				else
 				{
-					Lines[2].text = spaceStaart + LocalizationManager.GetTermTranslation("Hardware") + ": " + spaceEnd + globs.completedHardware[TheProject.platforms[0]].name;
+					Lines[2].text = spaceStart + LocalizationManager.GetTermTranslation("Hardware") + ": " + spaceEnd + globs.completedHardware[TheProject.platforms[0]].name;
 				}
-				Lines[3].text = spaceStaart+ LocalizationManager.GetTermTranslation("Cost") + ": " + spaceEnd +" $" + TheProject.cost.ToString("N0") + "K";
-				Lines[4].text = spaceStaart+ LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd +" $" + TheProject.refund.ToString("N0") + "K";
+				Lines[3].text = spaceStart+ LocalizationManager.GetTermTranslation("Cost") + ": " + spaceEnd +" $" + TheProject.cost.ToString("N0") + "K";
+				Lines[4].text = spaceStart+ LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd +" $" + TheProject.refund.ToString("N0") + "K";
 				// Replaces the refund line so the panel shows what cancelling will actually
 				// charge.
 				if (TheProject.isBackedByPublisher)
 				{
-					Lines[4].text = spaceStaart+ LocalizationManager.GetTermTranslation("Penalty") + ": " + spaceEnd +" $" + TheProject.publisherPenalty.ToString("N0") + "K";
+					Lines[4].text = spaceStart+ LocalizationManager.GetTermTranslation("Penalty") + ": " + spaceEnd +" $" + TheProject.publisherPenalty.ToString("N0") + "K";
 				}
 				break;
 			case 1://contract
@@ -239,8 +239,8 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 					Lines[4].richText = true;
 					stat1.SetActive(true);
 					stat2.SetActive(true);
-					stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
-					stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
+					stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
+					stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
 					stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[0].text = TheProject.requiredPoints[0].ToString("N0");
 					stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[1].text = TheProject.requiredPoints[1].ToString("N0");
 					stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[2].text = TheProject.requiredPoints[2].ToString("N0");
@@ -249,7 +249,7 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 					stat2.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[1].text = TheProject.generatedPoints[1].ToString("N0");
 					stat2.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[2].text = TheProject.generatedPoints[2].ToString("N0");
 					stat2.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[3].text = TheProject.generatedPoints[3].ToString("N0");
-					Lines[4].text = spaceStaart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd + " $" + TheProject.refund.ToString("N0") + "K";
+					Lines[4].text = spaceStart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd + " $" + TheProject.refund.ToString("N0") + "K";
 					// Updates show only the required and generated point boxes plus the
 					// refund/penalty line.
 					Lines[0].transform.parent.gameObject.SetActive(false);
@@ -268,8 +268,8 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 					Lines[4].richText = true;
 					stat1.SetActive(true);
 					stat2.SetActive(true);
-					stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
-					stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
+					stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
+					stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
 					stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[0].text = TheProject.requiredPoints[0].ToString("N0");
 					stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[1].text = TheProject.requiredPoints[1].ToString("N0");
 					stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[2].text = TheProject.requiredPoints[2].ToString("N0");
@@ -288,9 +288,9 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 					int month = Mathf.FloorToInt(TheProject.endDate / 28) % 12 + 1;
 					int dayy = TheProject.endDate % 28 + 1;
 					string enddate = "D" + dayy + " M" + month + " Y" + year;
-					Lines[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Reward") + ": " + spaceEnd + " $" + TheProject.reward.ToString("N0") + "K";
-					Lines[2].text = spaceStaart + LocalizationManager.GetTermTranslation("Due") + ": " + spaceEnd + " " + enddate;
-					Lines[4].text = spaceStaart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd + " $" + TheProject.refund.ToString("N0") + "K";
+					Lines[0].text = spaceStart + LocalizationManager.GetTermTranslation("Reward") + ": " + spaceEnd + " $" + TheProject.reward.ToString("N0") + "K";
+					Lines[2].text = spaceStart + LocalizationManager.GetTermTranslation("Due") + ": " + spaceEnd + " " + enddate;
+					Lines[4].text = spaceStart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd + " $" + TheProject.refund.ToString("N0") + "K";
 					// Secondary panels hide the due date line.
 					if (isnotprimary == true)
 					{
@@ -303,8 +303,8 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				// Engines show required and generated points, a cost line and three tech levels.
 				stat1.SetActive(true);
 				stat2.SetActive(true);
-				stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
-				stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
+				stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
+				stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
 				stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[0].text = TheProject.requiredPoints[0].ToString("N0");
 				stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[1].text = TheProject.requiredPoints[1].ToString("N0");
 				stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[2].text = TheProject.requiredPoints[2].ToString("N0");
@@ -319,12 +319,12 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				Lines[1].transform.parent.gameObject.SetActive(false);
 				// Turned back on here because the top of OnEnable hides it for every type.
 				techblock.SetActive(true);
-				techblockObj[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Tech Levels") + ": " + spaceEnd;
+				techblockObj[0].text = spaceStart + LocalizationManager.GetTermTranslation("Tech Levels") + ": " + spaceEnd;
 				techblockObj[1].text = TheProject.techlevels[0].ToString();
 				techblockObj[2].text = TheProject.techlevels[1].ToString();
 				techblockObj[3].text = TheProject.techlevels[2].ToString();
-				Lines[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Cost") + ": " + spaceEnd +" $" + TheProject.cost.ToString("N0") + "K";
-				Lines[4].text = spaceStaart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd +" $" + TheProject.refund.ToString("N0") + "K";
+				Lines[0].text = spaceStart + LocalizationManager.GetTermTranslation("Cost") + ": " + spaceEnd +" $" + TheProject.cost.ToString("N0") + "K";
+				Lines[4].text = spaceStart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd +" $" + TheProject.refund.ToString("N0") + "K";
 				ProjectType.text = LocalizationManager.GetTermTranslation("Game Engine");
 				ProjectName.text = TheProject.name;
 				Lines[0].richText = true;
@@ -337,8 +337,8 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				// Hardware uses the same layout as engines; only the type label differs.
 				stat1.SetActive(true);
 				stat2.SetActive(true);
-				stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
-				stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStaart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
+				stat1.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Required") + ": " + spaceEnd;
+				stat2.transform.GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = spaceStart + LocalizationManager.GetTermTranslation("Generated") + ": " + spaceEnd;
 				stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[0].text = TheProject.requiredPoints[0].ToString("N0");
 				stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[1].text = TheProject.requiredPoints[1].ToString("N0");
 				stat1.transform.GetChild(1).gameObject.GetComponent<StatPointBoxesUI>().TextObjs[2].text = TheProject.requiredPoints[2].ToString("N0");
@@ -352,12 +352,12 @@ public class AboutProjectTemplateHandler : MonoBehaviour
 				Lines[3].transform.parent.gameObject.SetActive(false);
 				Lines[1].transform.parent.gameObject.SetActive(false);
 				techblock.SetActive(true);
-				techblockObj[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Tech Levels") + ": " + spaceEnd;
+				techblockObj[0].text = spaceStart + LocalizationManager.GetTermTranslation("Tech Levels") + ": " + spaceEnd;
 				techblockObj[1].text = TheProject.techlevels[0].ToString();
 				techblockObj[2].text = TheProject.techlevels[1].ToString();
 				techblockObj[3].text = TheProject.techlevels[2].ToString();
-				Lines[0].text = spaceStaart + LocalizationManager.GetTermTranslation("Cost") + ": " + spaceEnd +" $" + TheProject.cost.ToString("N0") + "K";
-				Lines[4].text = spaceStaart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd +" $" + TheProject.refund.ToString("N0") + "K";
+				Lines[0].text = spaceStart + LocalizationManager.GetTermTranslation("Cost") + ": " + spaceEnd +" $" + TheProject.cost.ToString("N0") + "K";
+				Lines[4].text = spaceStart + LocalizationManager.GetTermTranslation("Refund") + ": " + spaceEnd +" $" + TheProject.refund.ToString("N0") + "K";
 				ProjectType.text = LocalizationManager.GetTermTranslation("Hardware");
 				ProjectName.text = TheProject.name;
 				Lines[0].richText = true;
