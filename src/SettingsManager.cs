@@ -101,7 +101,7 @@ public class SettingsManager : MonoBehaviour {
 		currentResolutionText.text = wantedReso1 + "x" + wantedReso2;
 		//populate the list of resolutions
 		for (int i=0; i<resolutions.Length; ++i) {
-			GameObject button = (GameObject)Instantiate (resButtonPrefab);
+			GameObject button = Instantiate (resButtonPrefab);
 			button.GetComponentInChildren<Text> ().text = resolutions[i].width + "x" + resolutions[i].height;
 			// Each listener needs its own copy; capturing i would make every button use 6 and
 			// index past the array.
@@ -167,10 +167,9 @@ public class SettingsManager : MonoBehaviour {
 		}
 
 
-		float currentmv = smv;
 		// Sliders run 0 to 20 while stored volumes run 0 to 1, e.g. 0.5 sets a slider to 10.
 		ev.value = 20*sev;
-		mv.value = 20*currentmv;
+		mv.value = 20*smv;
 
 		aa.text = I2.Loc.LocalizationManager.GetTermTranslation(aaoptions[saa]);
 		af.text = I2.Loc.LocalizationManager.GetTermTranslation(afoptions[saf]);
