@@ -61,10 +61,10 @@ public class AboutGameHandler : MonoBehaviour
 			txt [0].text = globs.completedVideoGames[position].name;
 
 			// Dates are day counts on a 28-day month and 336-day year (12 x 28), shown from 1.
-			// Example: startDate 400 gives year 2, month 3, day 9. The cast comes after the
-			// integer division, so the floor has no effect.
-			int start = Mathf.FloorToInt ((float)(globs.completedVideoGames [position].startDate / 336)) + 1;
-			int startmonth = Mathf.FloorToInt ((float)(globs.completedVideoGames [position].startDate / 28)) % 12 + 1;
+			// Example: startDate 400 gives year 2, month 3, day 9. The floor comes after the
+			// integer division, so it has no effect.
+			int start = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 336) + 1;
+			int startmonth = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 28) % 12 + 1;
 			int startday = (globs.completedVideoGames [position].startDate) % 28 + 1;
 			txt [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + (start);
 
@@ -187,8 +187,8 @@ public class AboutGameHandler : MonoBehaviour
 		transform.GetChild (0).GetChild (0).gameObject.SetActive (true);
 		txt [0].text = globs.completedVideoGames[position].name;
 
-		int start = Mathf.FloorToInt ((float)(globs.completedVideoGames [position].startDate / 336)) + 1;
-		int startmonth = Mathf.FloorToInt ((float)(globs.completedVideoGames [position].startDate / 28)) % 12 + 1;
+		int start = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 336) + 1;
+		int startmonth = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 28) % 12 + 1;
 		int startday = (globs.completedVideoGames [position].startDate) % 28 + 1;
 		txt [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + (start);
 
