@@ -63,10 +63,10 @@ public class AboutGameHandler : MonoBehaviour
 			// Dates are day counts on a 28-day month and 336-day year (12 x 28), shown from 1.
 			// Example: startDate 400 gives year 2, month 3, day 9. The floor comes after the
 			// integer division, so it has no effect.
-			int start = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 336) + 1;
+			int startyear = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 336) + 1;
 			int startmonth = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 28) % 12 + 1;
 			int startday = (globs.completedVideoGames [position].startDate) % 28 + 1;
-			txt [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + (start);
+			txt [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + (startyear);
 
 			txt [2].text = globs.completedGameEngines [globs.completedVideoGames [position].gameEngine].name;
 			stats.setPoints (globs.completedVideoGames [position].generatedPoints);
@@ -187,10 +187,10 @@ public class AboutGameHandler : MonoBehaviour
 		transform.GetChild (0).GetChild (0).gameObject.SetActive (true);
 		txt [0].text = globs.completedVideoGames[position].name;
 
-		int start = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 336) + 1;
+		int startyear = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 336) + 1;
 		int startmonth = Mathf.FloorToInt (globs.completedVideoGames [position].startDate / 28) % 12 + 1;
 		int startday = (globs.completedVideoGames [position].startDate) % 28 + 1;
-		txt [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + (start);
+		txt [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + (startyear);
 
 		txt [2].text = globs.completedGameEngines [globs.completedVideoGames [position].gameEngine].name;
 		stats.setPoints (globs.completedVideoGames [position].generatedPoints);
