@@ -162,20 +162,20 @@ public class AgeGroupPanelManager : MonoBehaviour
 					table1.transform.GetChild(1 + (a * 2)).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = plats[a].ToString("N0");
 				}
 
-				int xxx = 0;
+				int total = 0;
 
 				d = new WMG_List<float>();
 
 				for (int a = 0; a < 10; a++)
 				{
 					// The total is summed from the float buckets, truncating each to int.
-					xxx += (int)plats[a];
+					total += (int)plats[a];
 					d.Add(plats[a]);
 				}
 
 				grph.sliceValues.SetList(d);
 
-				table1.transform.GetChild(table1.transform.childCount - 1).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = xxx.ToString("N0");
+				table1.transform.GetChild(table1.transform.childCount - 1).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = total.ToString("N0");
 
 				grph.Refresh();
 
@@ -203,16 +203,16 @@ public class AgeGroupPanelManager : MonoBehaviour
 				plats = new float[4];
 				WMG_List<string> plats2 = new WMG_List<string>();
 
-				string[] phs;
-				phs = new string[4]{"PC","Console","Handheld","Mobile"};
+				string[] devicetypes;
+				devicetypes = new string[4]{"PC","Console","Handheld","Mobile"};
 
 				for (int g = 0; g < 4; g++)
 				{
 
 
 
-					table1.transform.GetChild(g * 2).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = LocalizationManager.GetTermTranslation(phs[g]);
-					plats2.Add(I2.Loc.LocalizationManager.GetTermTranslation(phs[g]).Truncate(9));
+					table1.transform.GetChild(g * 2).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = LocalizationManager.GetTermTranslation(devicetypes[g]);
+					plats2.Add(I2.Loc.LocalizationManager.GetTermTranslation(devicetypes[g]).Truncate(9));
 				}
 				grph.sliceLabels.SetList(plats2);
 
@@ -229,7 +229,7 @@ public class AgeGroupPanelManager : MonoBehaviour
 						{
 							tr = globs.fansarray[(audience * 600) + (platform * 50) + age];
 							tt += tr;
-							// Here the audience index is the device type and matches the phs
+							// Here the audience index is the device type and matches the devicetypes
 							// order.
 							plats[audience] += tr;
 						}
