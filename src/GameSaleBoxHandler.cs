@@ -182,72 +182,72 @@ public class GameSaleBoxHandler : MonoBehaviour
                 }
                 // Week index since release; day 20 after start gives week 2. Needs income to have
                 // that many entries; a week the expense list does not reach has no expense.
-                int xh = Mathf.Max(0, Mathf.FloorToInt((globs.day - temp.startDate) / 7));
-                string fg2 = "+ $";
+                int week = Mathf.Max(0, Mathf.FloorToInt((globs.day - temp.startDate) / 7));
+                string weektext = "+ $";
                 if (temp.income.Count != 0)
                 {
-                    float xe = xh < temp.expense.Count ? temp.expense[xh] : 0;
-                    if (temp.income[xh] - xe < 0)
+                    float weekexpense = week < temp.expense.Count ? temp.expense[week] : 0;
+                    if (temp.income[week] - weekexpense < 0)
                     {
-                        fg2 = "- $";
+                        weektext = "- $";
                     }
-                    fg2 += Mathf.Abs((temp.income[xh] - xe)).ToString("N2");
-                    weeksaleobj.text = fg2 + "K";
+                    weektext += Mathf.Abs((temp.income[week] - weekexpense)).ToString("N2");
+                    weeksaleobj.text = weektext + "K";
 
-                    float xj = 0;
+                    float total = 0;
                     for (int i = 0; i < temp.income.Count; i++)
                     {
-                        xj += temp.income[i];
+                        total += temp.income[i];
                         // Expenses are subtracted only when the expense list covers every income
                         // entry.
                         if (temp.expense.Count >= temp.income.Count)
                         {
-                            xj -= temp.expense[i];
+                            total -= temp.expense[i];
                         }
                     }
-                    string fg3 = "$";
-                    if (xj < 0)
+                    string totalprefix = "$";
+                    if (total < 0)
                     {
-                        fg3 = "-$";
+                        totalprefix = "-$";
                     }
-                    totalsaleobj.text = I2.Loc.LocalizationManager.GetTermTranslation("Total") + ": " + fg3 + Mathf.Abs(xj).ToString("N0") + "K";
+                    totalsaleobj.text = I2.Loc.LocalizationManager.GetTermTranslation("Total") + ": " + totalprefix + Mathf.Abs(total).ToString("N0") + "K";
 
-                    int fg = Mathf.Min(barvalues.Length, temp.income.Count);
+                    int barcount = Mathf.Min(barvalues.Length, temp.income.Count);
 
                     for (int i = 0; i < barvalues.Length; i++)
                     {
                         barvalues[i] = 0;
                     }
-                    int fg23 = 0;
+                    int firstweek = 0;
                     // Shows the 12 most recent weeks; week 15 starts the bars at week 4.
-                    if (xh >= 12)
+                    if (week >= 12)
                     {
-                        fg23 = xh - 11;
+                        firstweek = week - 11;
                     }
-                    for (int i = 0; i < fg; i++)
+                    for (int i = 0; i < barcount; i++)
                     {
                         if(temp.isMMO == true || !isgame)
                         {
-                            barvalues[i] = temp.income[i+fg23] - (i + fg23 < temp.expense.Count ? temp.expense[i + fg23] : 0);
+                            barvalues[i] = temp.income[i+firstweek] - (i + firstweek < temp.expense.Count ? temp.expense[i + firstweek] : 0);
                         }
                         else
                         {
-                            barvalues[i] = temp.income[i + fg23];
+                            barvalues[i] = temp.income[i + firstweek];
                         }
                        
                     }
 
-                    float ii = 0;
+                    float maxvalue = 0;
                     for (int i = 0; i < barvalues.Length; i++)
                     {
-                        if (barvalues[i]>ii)
+                        if (barvalues[i]>maxvalue)
                         {
-                            ii = barvalues[i];
+                            maxvalue = barvalues[i];
                         }
                     }
                     // Bars scale to the highest value to a 30-unit height; if nothing is positive
                     // all bars flatten to 0.
-                    if (ii <= 0)
+                    if (maxvalue <= 0)
                     {
                         for (int i = 0; i < barvalues.Length; i++)
                         {
@@ -259,7 +259,7 @@ public class GameSaleBoxHandler : MonoBehaviour
                     {
                         for (int i = 0; i < barvalues.Length; i++)
                         {
-                            bars.bars[i].preferredHeight = Mathf.Max(0, barvalues[i] / ii * 30);
+                            bars.bars[i].preferredHeight = Mathf.Max(0, barvalues[i] / maxvalue * 30);
                         }
 
                     }
