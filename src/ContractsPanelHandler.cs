@@ -209,38 +209,38 @@ public class ContractsPanelHandler : MonoBehaviour {
         teambuttons[0].GetComponent<TeamButtonHolder>().queue[1].text = string.Empty;
         teambuttons[0].GetComponent<TeamButtonHolder>().queue[0].text = string.Empty;
 
-        Project[] tq1List;
+        Project[] queueList;
 
-        tq1List = ProjectManager.me.team1Queue.ToArray();
+        queueList = ProjectManager.me.team1Queue.ToArray();
         if (ProjectManager.me.teamWorking[0] == true)
         {
             teambuttons[0].GetComponent<TeamButtonHolder>().queue[0].text = ProjectManager.me.teamProjects[0].name;
         }
-        if(tq1List.Length >= 1)
+        if(queueList.Length >= 1)
         {
-            teambuttons[0].GetComponent<TeamButtonHolder>().queue[1].text = tq1List[0].name;
+            teambuttons[0].GetComponent<TeamButtonHolder>().queue[1].text = queueList[0].name;
         }
-        if(tq1List.Length >= 2)
+        if(queueList.Length >= 2)
         {
-            teambuttons[0].GetComponent<TeamButtonHolder>().queue[2].text = tq1List[1].name;
+            teambuttons[0].GetComponent<TeamButtonHolder>().queue[2].text = queueList[1].name;
             teambuttons[0].GetComponent<TeamButtonHolder>().buttonObj.interactable = false;
         } else
         {
             teambuttons[0].GetComponent<TeamButtonHolder>().buttonObj.interactable = true;
         }
 
-        tq1List = ProjectManager.me.team2Queue.ToArray();
+        queueList = ProjectManager.me.team2Queue.ToArray();
         if (ProjectManager.me.teamWorking[1] == true)
         {
             teambuttons[1].GetComponent<TeamButtonHolder>().queue[0].text = ProjectManager.me.teamProjects[1].name;
         }
-        if (tq1List.Length >= 1)
+        if (queueList.Length >= 1)
         {
-            teambuttons[1].GetComponent<TeamButtonHolder>().queue[1].text = tq1List[0].name;
+            teambuttons[1].GetComponent<TeamButtonHolder>().queue[1].text = queueList[0].name;
         }
-        if (tq1List.Length >= 2)
+        if (queueList.Length >= 2)
         {
-            teambuttons[1].GetComponent<TeamButtonHolder>().queue[2].text = tq1List[1].name;
+            teambuttons[1].GetComponent<TeamButtonHolder>().queue[2].text = queueList[1].name;
             teambuttons[1].GetComponent<TeamButtonHolder>().buttonObj.interactable = false;
         }
         else
@@ -248,18 +248,18 @@ public class ContractsPanelHandler : MonoBehaviour {
             teambuttons[1].GetComponent<TeamButtonHolder>().buttonObj.interactable = true;
         }
 
-        tq1List = ProjectManager.me.team3Queue.ToArray();
+        queueList = ProjectManager.me.team3Queue.ToArray();
         if (ProjectManager.me.teamWorking[2] == true)
         {
             teambuttons[2].GetComponent<TeamButtonHolder>().queue[0].text = ProjectManager.me.teamProjects[2].name;
         }
-        if (tq1List.Length >= 1)
+        if (queueList.Length >= 1)
         {
-            teambuttons[2].GetComponent<TeamButtonHolder>().queue[1].text = tq1List[0].name;
+            teambuttons[2].GetComponent<TeamButtonHolder>().queue[1].text = queueList[0].name;
         }
-        if (tq1List.Length >= 2)
+        if (queueList.Length >= 2)
         {
-            teambuttons[2].GetComponent<TeamButtonHolder>().queue[2].text = tq1List[1].name;
+            teambuttons[2].GetComponent<TeamButtonHolder>().queue[2].text = queueList[1].name;
             teambuttons[2].GetComponent<TeamButtonHolder>().buttonObj.interactable = false;
         }
         else
