@@ -210,7 +210,7 @@ public class hireEmployeeHandler : MonoBehaviour {
 			}
 			// Keeps exactly three rows, matching edata, since rows are indexed by edata[i] below.
 			while(3>Objs.Count){
-				GameObject newthing=Instantiate(template)as GameObject;
+				GameObject newthing=Instantiate(template);
 				newthing.transform.parent=this.transform;
 				newthing.transform.localScale=new Vector3(1f,1f,1f);
 				Objs.Add(newthing);
