@@ -167,9 +167,10 @@ public class SettingsManager : MonoBehaviour {
 		}
 
 
+		float currentmv = smv;
 		// Sliders run 0 to 20 while stored volumes run 0 to 1, e.g. 0.5 sets a slider to 10.
 		ev.value = 20*sev;
-		mv.value = 20*smv;
+		mv.value = 20*currentmv;
 
 		aa.text = I2.Loc.LocalizationManager.GetTermTranslation(aaoptions[saa]);
 		af.text = I2.Loc.LocalizationManager.GetTermTranslation(afoptions[saf]);
