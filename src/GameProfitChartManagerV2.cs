@@ -29,43 +29,43 @@ public class GameProfitChartManagerV2 : MonoBehaviour
             {
                 start = t.income.Count - 25;
             }
-            float xsf = 0;
-            float xsg = 0;
-            float xsh = 0;
-            WMG_List<Vector2> a = new WMG_List<Vector2>();
-            WMG_List<Vector2> a1 = new WMG_List<Vector2>();
-            WMG_List<Vector2> a2 = new WMG_List<Vector2>();
-            float xzz = 0;
+            float revenue = 0;
+            float expense = 0;
+            float profit = 0;
+            WMG_List<Vector2> revenuepoints = new WMG_List<Vector2>();
+            WMG_List<Vector2> expensepoints = new WMG_List<Vector2>();
+            WMG_List<Vector2> profitpoints = new WMG_List<Vector2>();
+            float profitsofar = 0;
             if (start > 0)
             {
                 for (int i = 0; i < start; i++)
                 {
-                    xzz += t.income[i] - t.expense[i];
+                    profitsofar += t.income[i] - t.expense[i];
                 }
             }
             for (int i = 0; i < NUMPOINTS; i++)
             {
-                xsf = 0;
-                xsg = 0;
-                xsh = 0;
+                revenue = 0;
+                expense = 0;
+                profit = 0;
                 if (t.income.Count > i + start)
                 {
-                    xsf = t.income[i + start];
-                    xsg = t.expense[i + start];
-                    xsh = xzz + (xsf - xsg);
-                    xzz += (xsf - xsg);
+                    revenue = t.income[i + start];
+                    expense = t.expense[i + start];
+                    profit = profitsofar + (revenue - expense);
+                    profitsofar += (revenue - expense);
                 }
 
-                a.Add(new Vector2(i + 1, xsf));
-                a1.Add(new Vector2(i + 1, xsg));
-                a2.Add(new Vector2(i + 1, xsh));
+                revenuepoints.Add(new Vector2(i + 1, revenue));
+                expensepoints.Add(new Vector2(i + 1, expense));
+                profitpoints.Add(new Vector2(i + 1, profit));
             }
 
 
 
-            ser[0].pointValues.SetList(a1);
-            ser[1].pointValues.SetList(a);
-            ser[2].pointValues.SetList(a2);
+            ser[0].pointValues.SetList(expensepoints);
+            ser[1].pointValues.SetList(revenuepoints);
+            ser[2].pointValues.SetList(profitpoints);
 
 
             WMG_List<string> newAxisLabelsX = new WMG_List<string>();
@@ -87,19 +87,19 @@ public class GameProfitChartManagerV2 : MonoBehaviour
             grph.Refresh();
 
 
-            WMG_List<string> fg15 = new WMG_List<string>();
-            fg15 = grph.yAxis.axisLabels;
-            for (int i = 0; i < fg15.Count; i++)
+            WMG_List<string> ylabels = new WMG_List<string>();
+            ylabels = grph.yAxis.axisLabels;
+            for (int i = 0; i < ylabels.Count; i++)
             {
-                float xsa = 0;
-                float.TryParse(fg15[i], out xsa);
-                if (xsa < 0)
+                float labelvalue = 0;
+                float.TryParse(ylabels[i], out labelvalue);
+                if (labelvalue < 0)
                 {
-                    fg15[i] = "-$" + Mathf.Abs(xsa).ToString("N0") + "K";
+                    ylabels[i] = "-$" + Mathf.Abs(labelvalue).ToString("N0") + "K";
                 }
                 else
                 {
-                    fg15[i] = "$" + fg15[i] + "K";
+                    ylabels[i] = "$" + ylabels[i] + "K";
                 }
             }
 
@@ -107,7 +107,7 @@ public class GameProfitChartManagerV2 : MonoBehaviour
             grph.yAxis.MinAutoShrink = false;
             grph.yAxis.MaxAutoGrow = false;
             grph.yAxis.MaxAutoShrink = false;
-            grph.yAxis.axisLabels = fg15;
+            grph.yAxis.axisLabels = ylabels;
             grph.yAxis.SetLabelsUsingMaxMin = false;
 
             grph.Refresh();
