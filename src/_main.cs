@@ -42,13 +42,13 @@ public class _main : MonoBehaviour {
   public void revenueothertype (float num, int type){
 		// Investor shares are percentages of 100; their cut of num is paid out once, as an
 		// expense.
-		float pC = 0;
+		float percentageowned = 0;
 		for (int i = 0; i < vars().investorpercentage.Count; i++) {
-			pC += vars().investorpercentage[i];
+			percentageowned += vars().investorpercentage[i];
 		}
 		// With a combined share of 25 and num 200, exp9 gets 50 and the type's ledger gets 200,
 		// so money grows by 150.
-		vars().expenseothertype (num*(pC/100),9);
+		vars().expenseothertype (num*(percentageowned/100),9);
 
     vars().money += num;
     _main v = vars();
