@@ -52,10 +52,10 @@ public class locationnavigator : MonoBehaviour
 				}
 			}
 			br.buildings[turnon].SetActive(true);
-			var eworkmananger = ProjectManager.me.gameObject.GetComponent<EmployeeWorkManager>();
-		for(int i = 0; i < eworkmananger.avs.Length; i++)
+			var eworkmanager = ProjectManager.me.gameObject.GetComponent<EmployeeWorkManager>();
+		for(int i = 0; i < eworkmanager.avs.Length; i++)
 			{
-				eworkmananger.avs[i].locationactivated();
+				eworkmanager.avs[i].locationactivated();
 			}
 		justboughtsomething = false;
 		}
