@@ -21,11 +21,11 @@ public class SavedGamesManager : MonoBehaviour {
 		}
 		
 		//Load all files from the "Default" directory
-		string[] got1 = ES2.GetFiles();
+		string[] gotfiles = ES2.GetFiles();
 		List<int> gotheadernums = new List<int> ();
-		for (int i = 0; i < got1.Length; i ++) {
-			if(got1[i].Length>=1){
-			string tempped = got1[i].Replace(".txt","");
+		for (int i = 0; i < gotfiles.Length; i ++) {
+			if(gotfiles[i].Length>=1){
+			string tempped = gotfiles[i].Replace(".txt","");
 				try{
 					int value;
 					// Only names that are a bare integer after removing ".txt" count as saves, so
@@ -35,7 +35,7 @@ public class SavedGamesManager : MonoBehaviour {
 						gotheadernums.Add(value);
 					}
 				}catch{
-					Debug.Log("Not a valid file "+got1[i]+", probably a .badtxt");
+					Debug.Log("Not a valid file "+gotfiles[i]+", probably a .badtxt");
 				}
 			}
 		}
@@ -78,7 +78,7 @@ public class SavedGamesManager : MonoBehaviour {
 					string dayDatemonthDateyear = ""+month+"/"+day+"/"+year;
 
 					//for buttonmetainfo
-					string tempmetainfo = studionamenum +"\n" +dayDatemonthDateyear+" | $"+((float)moneynum).ToString("N2")+"K";
+					string tempmetainfo = studionamenum +"\n" +dayDatemonthDateyear+" | $"+moneynum.ToString("N2")+"K";
 					tempfilemetainfo.Add(tempmetainfo);
 					// Rebuilt entries all count as manual saves, so autosave trimming ignores them
 					// afterwards.
