@@ -56,8 +56,8 @@ public class AboutHardwareHandler : MonoBehaviour
 		int start = t.startDate;
 		// Same calendar as the game screen: 28-day months, 336-day years, shown from 1. Example:
 		// start 30 gives M2 D3 Y1.
-		int startyear = Mathf.FloorToInt ((float)(start / 336)) + 1;
-		int startmonth = Mathf.FloorToInt ((float)(start / 28)) % 12 + 1;
+		int startyear = Mathf.FloorToInt (start / 336) + 1;
+		int startmonth = Mathf.FloorToInt (start / 28) % 12 + 1;
 		int startday = (start) % 28 + 1;
 		allText [0].text = t.name;
 		allText [1].text = "<size=15>M</size>" + startmonth + " <size=15>D</size>" + startday + " <size=15>Y</size>" + startyear;
