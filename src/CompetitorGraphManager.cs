@@ -36,24 +36,24 @@ public class CompetitorGraphManager : MonoBehaviour {
             // are padded with zero.
             if (globs.com1.Count > i + offset)
             {
-                new_pointValues1.Add(new Vector2((float)(i + 1), (float)globs.com1[i + offset]));
-                new_pointValues2.Add(new Vector2((float)(i + 1), (float)globs.com2[i + offset]));
-                new_pointValues3.Add(new Vector2((float)(i + 1), (float)globs.com3[i + offset]));
-                new_pointValues4.Add(new Vector2((float)(i + 1), (float)globs.com4[i + offset]));
-                new_pointValues5.Add(new Vector2((float)(i + 1), (float)globs.com5[i + offset]));
-                new_pointValues6.Add(new Vector2((float)(i + 1), (float)globs.com6[i + offset]));
-                new_pointValues7.Add(new Vector2((float)(i + 1), (float)globs.com7[i + offset]));
-                new_pointValues8.Add(new Vector2((float)(i + 1), (float)globs.me1[i + offset]));
+                new_pointValues1.Add(new Vector2(i + 1, globs.com1[i + offset]));
+                new_pointValues2.Add(new Vector2(i + 1, globs.com2[i + offset]));
+                new_pointValues3.Add(new Vector2(i + 1, globs.com3[i + offset]));
+                new_pointValues4.Add(new Vector2(i + 1, globs.com4[i + offset]));
+                new_pointValues5.Add(new Vector2(i + 1, globs.com5[i + offset]));
+                new_pointValues6.Add(new Vector2(i + 1, globs.com6[i + offset]));
+                new_pointValues7.Add(new Vector2(i + 1, globs.com7[i + offset]));
+                new_pointValues8.Add(new Vector2(i + 1, globs.me1[i + offset]));
             } else
             {
-                new_pointValues1.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues2.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues3.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues4.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues5.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues6.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues7.Add(new Vector2((float)(i + 1), 0.0f));
-                new_pointValues8.Add(new Vector2((float)(i + 1), 0.0f));
+                new_pointValues1.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues2.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues3.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues4.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues5.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues6.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues7.Add(new Vector2(i + 1, 0.0f));
+                new_pointValues8.Add(new Vector2(i + 1, 0.0f));
             }
         }
         ser[0].pointValues.SetList(new_pointValues1);
