@@ -89,7 +89,7 @@ public class AwardsPanelHandler : MonoBehaviour
             abp[0].textobj[1].text = _mainv.studioname;
             abp[0].textobj[2].text = g1.name;
             // Prize money is credited inside OnEnable, so it is paid on each enable.
-            _mainv.revenueothertype(400, 1);
+            _mainv.revenueothertype(reward1, 1);
         }
         else
         {
@@ -100,7 +100,7 @@ public class AwardsPanelHandler : MonoBehaviour
         {
             abp[1].textobj[1].text = _mainv.studioname;
             abp[1].textobj[2].text = g2.name;
-            _mainv.revenueothertype(100, 1);
+            _mainv.revenueothertype(reward2, 1);
         }
         else
         {
