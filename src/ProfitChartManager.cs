@@ -28,24 +28,24 @@ public class ProfitChartManager : MonoBehaviour {
 		WMG_List<Vector2> t_revlist = new WMG_List<Vector2>();
 		WMG_List<Vector2> t_profitlist = new WMG_List<Vector2>();
 		WMG_List<Vector2> t_investlist = new WMG_List<Vector2>();
-		float t_income2 = 0f;
+		float t_invest = 0f;
 		for (int i = 0; i < 10; i++) {
 			t_expenses = 0f;
 			t_rev = 0f;
 			t_profit = 0f;
-			t_income2 = 0f;
+			t_invest = 0f;
 			// Years without a recorded slot chart as zero in all four series.
 			if (globs.exp1.Count > i+t_showdate) { // so we dont go out of scope in slot arrays
 				t_rev = globs.rev1 [i+ t_showdate] + globs.rev2 [i+ t_showdate] + globs.rev3 [i+ t_showdate] + globs.rev4 [i+ t_showdate] + globs.rev5 [i+ t_showdate] + globs.rev6 [i+ t_showdate] + globs.rev7 [i+ t_showdate] + globs.rev8 [i+ t_showdate];
 				t_expenses = globs.exp1 [i+ t_showdate] + globs.exp2 [i+ t_showdate] + globs.exp3 [i+ t_showdate] + globs.exp4 [i+ t_showdate] + globs.exp5 [i+ t_showdate] + globs.exp6 [i+ t_showdate] + globs.exp7 [i+ t_showdate] + globs.exp8 [i+ t_showdate];
-				t_income2 = globs.exp9 [i + t_showdate];
+				t_invest = globs.exp9 [i + t_showdate];
 				// exp9 is plotted on its own as investor payouts but still comes out of profit.
-				t_profit = t_rev - t_expenses - t_income2;
+				t_profit = t_rev - t_expenses - t_invest;
 			}
 			t_expenseslist.Add(new Vector2(i+1, t_expenses));
 			t_revlist.Add(new Vector2(i+1, t_rev));
 			t_profitlist.Add(new Vector2(i+1, t_profit));
-			t_investlist.Add(new Vector2(i+1, t_income2));
+			t_investlist.Add(new Vector2(i+1, t_invest));
 		}
 
 		ser [0].pointValues.SetList (t_expenseslist);
@@ -74,12 +74,12 @@ public class ProfitChartManager : MonoBehaviour {
 		WMG_List<string> templabels = new WMG_List<string> ();
 		templabels = grph.yAxis.axisLabels;
 		for (int i = 0; i < templabels.Count; i++) {
-			float templabelint;
+			float templabelnum;
 			// A label that fails to parse reads as 0 and takes the positive branch. Only negatives
 			// are reformatted; "-1500" becomes "-$1,500K" with the culture's group separator.
-			float.TryParse(templabels[i],out templabelint);
-			if (templabelint < 0){
-				templabels [i] = "-$" + Mathf.Abs (templabelint).ToString ("N0") + "K";
+			float.TryParse(templabels[i],out templabelnum);
+			if (templabelnum < 0){
+				templabels [i] = "-$" + Mathf.Abs (templabelnum).ToString ("N0") + "K";
 			} else {
 				templabels [i] = "$" + templabels [i] + "K";
 			}
