@@ -70,7 +70,7 @@ public class ConsoleCSVHandler : MonoBehaviour
                     ka.endDate = int.Parse(consoleDates[i, 1]);
                     ka.esrbRating = int.Parse(esrbTech[i, 0]);
                     ka.TechLevel = int.Parse(esrbTech[i, 1]);
-                    ka.complexity = (int)ka.TechLevel;
+                    ka.complexity = ka.TechLevel;
                     ka.platformtype = int.Parse(consoleNames[i, 2]);
                     // Each console takes 50 sales figures from columns 0 to 49 of its row.
                     int[] t = new int[50];
