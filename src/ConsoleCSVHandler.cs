@@ -35,17 +35,17 @@ public class ConsoleCSVHandler : MonoBehaviour
                 string[,] loadedEngines = CSV.LoadCsv("gameenginelist", 0);
                 for (int i = 0; i < loadedEngines.GetLength(0); i++)
                 {
-                    Project ap = new Project();
-                    ap.name = loadedEngines[i, 0];
-                    ap.startDate = int.Parse(loadedEngines[i, 1]);
-                    ap.endDate = int.Parse(loadedEngines[i, 2]);
-                    ap.complexity = int.Parse(loadedEngines[i, 3]);
-                    ap.cost = int.Parse(loadedEngines[i, 4]);
-                    ap.techlevels[0] = int.Parse(loadedEngines[i, 5]);
-                    ap.techlevels[1] = int.Parse(loadedEngines[i, 6]);
-                    ap.techlevels[2] = int.Parse(loadedEngines[i, 7]);
-                    ap.TechLevel = (int)ap.complexity;
-                    globs.completedGameEngines.Add(ap);
+                    Project engine = new Project();
+                    engine.name = loadedEngines[i, 0];
+                    engine.startDate = int.Parse(loadedEngines[i, 1]);
+                    engine.endDate = int.Parse(loadedEngines[i, 2]);
+                    engine.complexity = int.Parse(loadedEngines[i, 3]);
+                    engine.cost = int.Parse(loadedEngines[i, 4]);
+                    engine.techlevels[0] = int.Parse(loadedEngines[i, 5]);
+                    engine.techlevels[1] = int.Parse(loadedEngines[i, 6]);
+                    engine.techlevels[2] = int.Parse(loadedEngines[i, 7]);
+                    engine.TechLevel = (int)engine.complexity;
+                    globs.completedGameEngines.Add(engine);
                 }
             }
             if (globs.completedHardware.Count == 0)
@@ -59,27 +59,27 @@ public class ConsoleCSVHandler : MonoBehaviour
                 // console, so each table needs at least 42 rows in matching order.
                 for (int i = 0; i < 42; i++)
                 {
-                    Project ka = new Project();
-                    ka.picname = consoleNames[i, 1];
-                    ka.priceSensitivity[0] = float.Parse(consoleFees[i, 1], System.Globalization.CultureInfo.InvariantCulture);
-                    ka.priceSensitivity[1] = float.Parse(consoleFees[i, 2], System.Globalization.CultureInfo.InvariantCulture);
-                    ka.priceSensitivity[2] = float.Parse(consoleFees[i, 3], System.Globalization.CultureInfo.InvariantCulture);
-                    ka.name = consoleNames[i, 0];
-                    ka.fee = int.Parse(consoleFees[i, 0]);
-                    ka.startDate = int.Parse(consoleDates[i, 0]);
-                    ka.endDate = int.Parse(consoleDates[i, 1]);
-                    ka.esrbRating = int.Parse(esrbTech[i, 0]);
-                    ka.TechLevel = int.Parse(esrbTech[i, 1]);
-                    ka.complexity = ka.TechLevel;
-                    ka.platformtype = int.Parse(consoleNames[i, 2]);
+                    Project console = new Project();
+                    console.picname = consoleNames[i, 1];
+                    console.priceSensitivity[0] = float.Parse(consoleFees[i, 1], System.Globalization.CultureInfo.InvariantCulture);
+                    console.priceSensitivity[1] = float.Parse(consoleFees[i, 2], System.Globalization.CultureInfo.InvariantCulture);
+                    console.priceSensitivity[2] = float.Parse(consoleFees[i, 3], System.Globalization.CultureInfo.InvariantCulture);
+                    console.name = consoleNames[i, 0];
+                    console.fee = int.Parse(consoleFees[i, 0]);
+                    console.startDate = int.Parse(consoleDates[i, 0]);
+                    console.endDate = int.Parse(consoleDates[i, 1]);
+                    console.esrbRating = int.Parse(esrbTech[i, 0]);
+                    console.TechLevel = int.Parse(esrbTech[i, 1]);
+                    console.complexity = console.TechLevel;
+                    console.platformtype = int.Parse(consoleNames[i, 2]);
                     // Each console takes 50 sales figures from columns 0 to 49 of its row.
                     int[] t = new int[50];
                     for (int j = 0; j < 50; j++)
                     {
                         t[j] = int.Parse(consoleData[i, j]);
                     }
-                    ka.salesdata = t;
-                    globs.completedHardware.Add(ka);
+                    console.salesdata = t;
+                    globs.completedHardware.Add(console);
                 }
             }
         }
