@@ -16,18 +16,18 @@ public class AverageGameRatingChartHandler : MonoBehaviour
             grph.gameObject.SetActive(true);
             grph.Init();
             int numTicks = 2;
-            // The day is divided by 336 as an integer before the cast, so FloorToInt changes
+            // The day is divided by 336 as an integer, so FloorToInt changes
             // nothing. Day 700 gives 2 buckets and 3 ticks, and ticks are capped at 26.
-            if (Mathf.FloorToInt((float)(globs.day / 336)) >= numTicks)
+            if (Mathf.FloorToInt(globs.day / 336) >= numTicks)
             {
-                numTicks = 1 + Mathf.Min(25, Mathf.FloorToInt((float)(globs.day / 336)));
+                numTicks = 1 + Mathf.Min(25, Mathf.FloorToInt(globs.day / 336));
             }
             int offset = 0;
             grph.xAxis.AxisNumTicks = numTicks;
             // Past 25 buckets the window slides to the latest ones. Bucket 30 gives offset 5, so
             // the labels run from Y6 to Y31.
-            if (Mathf.FloorToInt((float)(globs.day / 336)) > 25)
-                offset = Mathf.FloorToInt((float)(globs.day / 336)) - 25;
+            if (Mathf.FloorToInt(globs.day / 336) > 25)
+                offset = Mathf.FloorToInt(globs.day / 336) - 25;
             WMG_List<Vector2> new_pointValues1 = new WMG_List<Vector2>();
             for (int i = 0; i < numTicks; i++)
             {
@@ -38,7 +38,7 @@ public class AverageGameRatingChartHandler : MonoBehaviour
                 {
                     // Each point is cumulative. It averages every game started in or before that
                     // bucket, not only the games from that bucket.
-                    if (Mathf.FloorToInt((float)(globs.completedVideoGames[j].startDate / 336)) <= offset + i)
+                    if (Mathf.FloorToInt(globs.completedVideoGames[j].startDate / 336) <= offset + i)
                     {
                         temp += (globs.completedVideoGames[j].reviewScores[0] + globs.completedVideoGames[j].reviewScores[1] + globs.completedVideoGames[j].reviewScores[2] + globs.completedVideoGames[j].reviewScores[3] + globs.completedVideoGames[j].reviewScores[4] + globs.completedVideoGames[j].reviewScores[5]) / 6f;
                         temporaryTvGraph += 1.0f;
@@ -51,7 +51,7 @@ public class AverageGameRatingChartHandler : MonoBehaviour
                 {
                     temporaryTvGraph2 = temp / temporaryTvGraph;
                 }
-                new_pointValues1.Add(new Vector2((float)(i + 1), (float)temporaryTvGraph2));
+                new_pointValues1.Add(new Vector2(i + 1, temporaryTvGraph2));
             }
             ser[0].pointValues.SetList(new_pointValues1);
             WMG_List<string> new_axisLabels = new WMG_List<string>();
