@@ -32,8 +32,8 @@ public class AverageGameRatingChartHandler : MonoBehaviour
             for (int i = 0; i < numTicks; i++)
             {
                 float temp = 0.0f;
-                float temporaryTvGraph = 0.0f;
-                float temporaryTvGraph2 = 0.0f;
+                float gameCount = 0.0f;
+                float averageScore = 0.0f;
                 for (int j = 0; j < globs.completedVideoGames.Count; j++)
                 {
                     // Each point is cumulative. It averages every game started in or before that
@@ -41,17 +41,17 @@ public class AverageGameRatingChartHandler : MonoBehaviour
                     if (Mathf.FloorToInt(globs.completedVideoGames[j].startDate / 336) <= offset + i)
                     {
                         temp += (globs.completedVideoGames[j].reviewScores[0] + globs.completedVideoGames[j].reviewScores[1] + globs.completedVideoGames[j].reviewScores[2] + globs.completedVideoGames[j].reviewScores[3] + globs.completedVideoGames[j].reviewScores[4] + globs.completedVideoGames[j].reviewScores[5]) / 6f;
-                        temporaryTvGraph += 1.0f;
+                        gameCount += 1.0f;
                     }
                 }
-                if (temporaryTvGraph == 0)
+                if (gameCount == 0)
                 {
-                    temporaryTvGraph2 = 0.0f;
+                    averageScore = 0.0f;
                 } else
                 {
-                    temporaryTvGraph2 = temp / temporaryTvGraph;
+                    averageScore = temp / gameCount;
                 }
-                new_pointValues1.Add(new Vector2(i + 1, temporaryTvGraph2));
+                new_pointValues1.Add(new Vector2(i + 1, averageScore));
             }
             ser[0].pointValues.SetList(new_pointValues1);
             WMG_List<string> new_axisLabels = new WMG_List<string>();
