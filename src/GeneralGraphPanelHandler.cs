@@ -20,8 +20,8 @@ public class GeneralGraphPanelHandler : MonoBehaviour
         series[2].pointWidthHeight = 6;
         for (int i=0; i<series.Length; i++)
         {
-            Vector2[] xuwuf1 = new Vector2[10];
-            series[i].pointValues.SetList(xuwuf1);
+            Vector2[] blankpoints = new Vector2[10];
+            series[i].pointValues.SetList(blankpoints);
             for(int j=0; j<10; j++)
             {
                 series[i].pointValues[j] = new Vector2(j+1,Random.Range(5,500));
