@@ -27,12 +27,12 @@ public bool ispublisher;
 		{
 			if(globs.completedGameEngines[i].startDate<=globs.day && globs.completedGameEngines[i].endDate>=globs.day)
 			{
-				GameObject newthing=Instantiate(template)as GameObject;
+				GameObject newthing=Instantiate(template);
 				newthing.transform.parent=panel.transform;
 				newthing.transform.localScale=new Vector3(1f,1f,1f);
 				EngineTemplateHandler etemp=newthing.GetComponent<EngineTemplateHandler>();
 				etemp.ispublisher=ispublisher;
-				etemp.Header.text=(string)globs.completedGameEngines[i].name+" - "+I2.Loc.LocalizationManager.GetTermTranslation("Cost")+" : $"+(globs.completedGameEngines[i].cost).ToString("N0")+"K";
+				etemp.Header.text=globs.completedGameEngines[i].name+" - "+I2.Loc.LocalizationManager.GetTermTranslation("Cost")+" : $"+(globs.completedGameEngines[i].cost).ToString("N0")+"K";
 				// Overall tech level is the rounded mean of the three levels; for example 3, 4 and
 				// 6 show 4.
 				etemp.textObj[0].text= I2.Loc.LocalizationManager.GetTermTranslation("Tech Level")+" "+(Mathf.Round((globs.completedGameEngines[i].techlevels[0]+globs.completedGameEngines[i].techlevels[1]+globs.completedGameEngines[i].techlevels[2])/3f)).ToString();
