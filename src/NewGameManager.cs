@@ -53,8 +53,7 @@ public class NewGameManager : MonoBehaviour
     public void startgame()
     {
         // The existing save count is passed on, so a new game takes the next slot.
-        int a = SavedGamesManager.filenames.Count;
-        FirstTimePrep.Init(playername.text, studioname.text, 300f, a, pics[currentcharacter], currentcharacter, diff);
+        FirstTimePrep.Init(playername.text, studioname.text, 300f, SavedGamesManager.filenames.Count, pics[currentcharacter], currentcharacter, diff);
         loadbarmanager.loader = Application.LoadLevelAsync(1);
         loadpanel.SetActive(true);
         // Seeds the bar with the load's starting progress; loadbarmanager holds the operation.
