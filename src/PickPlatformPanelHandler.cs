@@ -87,14 +87,14 @@ public class PickPlatformPanelHandler : MonoBehaviour
 
         int[] finalList = consoleList.ToArray();
 
-        string size = "smallcaps><b" ;
-        string size2 = "/smallcaps></b";
+        string starttag = "smallcaps><b" ;
+        string endtag = "/smallcaps></b";
         // Smallcaps and bold tags are swapped for a plain size tag in Japanese, Chinese and
         // Korean.
         if (LocalizationManager.CurrentLanguageCode == LocalizationManager.GetLanguageCode("Japanese") || LocalizationManager.CurrentLanguageCode == LocalizationManager.GetLanguageCode("Chinese") || LocalizationManager.CurrentLanguageCode == LocalizationManager.GetLanguageCode("Korean"))
         {
-            size = "size=100%";
-            size2 = "/size";
+            starttag = "size=100%";
+            endtag = "/size";
         }
 
         for (int i = 0; i < consoleList.Count; i ++)
@@ -114,8 +114,8 @@ public class PickPlatformPanelHandler : MonoBehaviour
             int y = Mathf.FloorToInt(myDate / (12 * 28)) + 1;
             int m = Mathf.FloorToInt(myDate / 28) % 12 + 1;
             int d = myDate % 28 + 1;
-            pth.TextObjs[2].text = "<" + size + ">" + LocalizationManager.GetTermTranslation("Released") + ":<" + size2 + ">  " + $"<size=15>M</size>{m} <size=15>Y</size>{y}";
-            pth.TextObjs[1].text = "<" + size + ">" + LocalizationManager.GetTermTranslation("Tech Level") + ":<" + size2 + "> " + globs.completedHardware[finalList[i]].TechLevel;
+            pth.TextObjs[2].text = "<" + starttag + ">" + LocalizationManager.GetTermTranslation("Released") + ":<" + endtag + ">  " + $"<size=15>M</size>{m} <size=15>Y</size>{y}";
+            pth.TextObjs[1].text = "<" + starttag + ">" + LocalizationManager.GetTermTranslation("Tech Level") + ":<" + endtag + "> " + globs.completedHardware[finalList[i]].TechLevel;
             pth.techlevel = globs.completedHardware[finalList[i]].TechLevel;
             if (!globs.completedHardware[finalList[i]].iscustom)
             {
@@ -129,7 +129,7 @@ public class PickPlatformPanelHandler : MonoBehaviour
                     print("IMAGE CATCH " + globs.completedHardware[finalList[i]].picname + " number and name " + globs.completedHardware[finalList[i]].name + " | " + finalList[i]);
                 }
                 int[] salesdata = globs.completedHardware[finalList[i]].salesdata;
-                pth.TextObjs[0].text = "<" + size + ">" + LocalizationManager.GetTermTranslation("Units") + ":<" + size2 + "> " + globs.completedHardware[finalList[i]].adjustedsaledatatoday.ToString("N0") + "K";
+                pth.TextObjs[0].text = "<" + starttag + ">" + LocalizationManager.GetTermTranslation("Units") + ":<" + endtag + "> " + globs.completedHardware[finalList[i]].adjustedsaledatatoday.ToString("N0") + "K";
             } else
             {
                 pth.ImageObj.sprite = blank;
@@ -150,9 +150,9 @@ public class PickPlatformPanelHandler : MonoBehaviour
                 int[] salesdata = globs.completedHardware[finalList[i]].salesdata;
                 // Custom platform sales use one entry per 336-day year since release, capped at
                 // index 19, so salesdata needs twenty entries.
-                pth.TextObjs[0].text = "<" + size + ">" + LocalizationManager.GetTermTranslation("Units") + ":<" + size2 + "> " + salesdata[Mathf.Min(19, Mathf.FloorToInt((globs.day - globs.completedHardware[finalList[i]].startDate) / 336))].ToString("N0") + "K";
+                pth.TextObjs[0].text = "<" + starttag + ">" + LocalizationManager.GetTermTranslation("Units") + ":<" + endtag + "> " + salesdata[Mathf.Min(19, Mathf.FloorToInt((globs.day - globs.completedHardware[finalList[i]].startDate) / 336))].ToString("N0") + "K";
             }
-            pth.TextObjs[3].text = "<" + size + ">" + LocalizationManager.GetTermTranslation("Cost") + ":<" + size2 + "> $" + globs.completedHardware[finalList[i]].fee.ToString("N0") + "K";
+            pth.TextObjs[3].text = "<" + starttag + ">" + LocalizationManager.GetTermTranslation("Cost") + ":<" + endtag + "> $" + globs.completedHardware[finalList[i]].fee.ToString("N0") + "K";
         }
         GetComponent<ScrollRect>().verticalNormalizedPosition = 1;
     }
