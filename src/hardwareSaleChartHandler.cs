@@ -48,14 +48,14 @@ public class hardwareSaleChartHandler : MonoBehaviour
 		grph.yAxis.MinAutoGrow = grph.yAxis.MinAutoShrink = grph.yAxis.MaxAutoGrow = grph.yAxis.MaxAutoShrink = true;
 		grph.yAxis.SetLabelsUsingMaxMin = true;
 		grph.Refresh();
-		WMG_List<string> labels = grph.yAxis.axisLabels;
-		for (int i = 0; i < labels.Count; i++)
+		WMG_List<string> ylabels = grph.yAxis.axisLabels;
+		for (int i = 0; i < ylabels.Count; i++)
 		{
-			labels[i] += "K";
+			ylabels[i] += "K";
 		}
 		grph.yAxis.MinAutoGrow = grph.yAxis.MinAutoShrink = grph.yAxis.MaxAutoGrow = grph.yAxis.MaxAutoShrink = false;
 		grph.yAxis.SetLabelsUsingMaxMin = false;
-		grph.yAxis.axisLabels = labels;
+		grph.yAxis.axisLabels = ylabels;
 		grph.Refresh();
 	}
 }
